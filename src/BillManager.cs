@@ -84,7 +84,7 @@ public class BillManager : MonoBehaviour
 
                 }
             }
-
+        }
             for (int idx = 3; idx >= 0; idx--)
             {
                 if (PlayData.LevelLock[idx] > 1)
@@ -94,7 +94,6 @@ public class BillManager : MonoBehaviour
                 }
             }
 
-        }
     }
 
 

@@ -1,5 +1,4 @@
 using System;
-using GlobalVariable;
 using UnityEngine;
 
 public class CarUpgradeUI : BaseUILogic

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using SetConvert;
 
 /// <summary>
 /// Reward popup showing what was won, with garage (sign 23) and later (sign 24) buttons.

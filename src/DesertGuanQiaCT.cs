@@ -1,5 +1,4 @@
 using UnityEngine;
-using SetConvert;
 
 /// <summary>
 /// One level tile in the desert picker. The tile's object name is its level number, counting from

@@ -288,10 +288,10 @@ public class GamingResultUI : BaseUILogic
                     PlayData.LevelLock[Application.loadedLevel - ApplicationLevel.SENCE_BASE] = PlayData.GuanQiaNumber + 1;
                 }
 
-                if (PlayData.LevelAchieve[Application.loadedLevel - ApplicationLevel.SENCE_BASE, PlayData.GuanQiaNumber] < 1)
+                if (PlayData.LevelAchieve[Application.loadedLevel - ApplicationLevel.SENCE_BASE, (PlayData.GuanQiaNumber - 1)] < 1)
                 {
                     // The analytics event uses the 1-based global level number and is sent only
-                    // when the next level has no recorded grade.
+                    // on this level's first win (no recorded grade yet).
                     Platform.firstLevelFlurrySend(((Application.loadedLevel - ApplicationLevel.SENCE_BASE) * 16 + PlayData.GuanQiaNumber).ToString());
                 }
 

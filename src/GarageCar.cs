@@ -32,7 +32,7 @@ public class GarageCar : BaseUILogic
             if (child.name.ToLower().Equals(UPGRADE_GROUND))
             {
                 upgradeButton = child.gameObject.AddComponent<ClickButton>();
-                upgradeButton.sign = ButtonSign.GARAGE_CAR_UPGRADE;
+                upgradeButton.sign = UiNumber.GARAGE_CAR_UPGRADE;
                 commonButtonSet(upgradeButton);
             }
 
@@ -50,7 +50,7 @@ public class GarageCar : BaseUILogic
     {
         switch (obj.sign)
         {
-            case ButtonSign.GARAGE_CAR_UPGRADE:
+            case UiNumber.GARAGE_CAR_UPGRADE:
                 // The press animation is started only if it is not already playing, so repeated
                 // touch events do not restart it.
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
@@ -68,7 +68,7 @@ public class GarageCar : BaseUILogic
         switch (obj.sign)
         {
 
-            case ButtonSign.GARAGE_CAR_UPGRADE:
+            case UiNumber.GARAGE_CAR_UPGRADE:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
@@ -81,7 +81,7 @@ public class GarageCar : BaseUILogic
     {
         switch (obj.sign)
         {
-            case ButtonSign.GARAGE_CAR_UPGRADE:
+            case UiNumber.GARAGE_CAR_UPGRADE:
 
                 // The upgrade screen is created before this object and the level screens are
                 // destroyed, so one UI is always present.

@@ -82,49 +82,49 @@ public class GarageUI : BaseUILogic
             if (child.name.ToLower().Equals(COIN_GROUND))
             {
                 coinButton = child.gameObject.AddComponent<ClickButton>();
-                coinButton.sign = ButtonSign.GARAGE_COIN;
+                coinButton.sign = UiNumber.GARAGE_COIN;
                 commonButtonSet(coinButton);
             }
 
             if (child.name.ToLower().Equals(MONEY_GROUND))
             {
                 moneyButton = child.gameObject.AddComponent<ClickButton>();
-                moneyButton.sign = ButtonSign.GARAGE_MONEY;
+                moneyButton.sign = UiNumber.GARAGE_MONEY;
                 commonButtonSet(moneyButton);
             }
 
             if (child.name.ToLower().Equals(OK_GROUND))
             {
                 okButton = child.gameObject.AddComponent<ClickButton>();
-                okButton.sign = ButtonSign.GARAGE_OK;
+                okButton.sign = UiNumber.GARAGE_OK;
                 commonButtonSet(okButton);
             }
 
             if (child.name.ToLower().Equals(SELECTED_GROUND))
             {
                 selectedButton = child.gameObject.AddComponent<ClickButton>();
-                selectedButton.sign = ButtonSign.GARAGE_SELECTED;
+                selectedButton.sign = UiNumber.GARAGE_SELECTED;
                 commonButtonSet(selectedButton);
             }
 
             if (child.name.ToLower().Equals(UPGRADE_GROUND))
             {
                 upgradeButton = child.gameObject.AddComponent<ClickButton>();
-                upgradeButton.sign = ButtonSign.GARAGE_UPGRADE;
+                upgradeButton.sign = UiNumber.GARAGE_UPGRADE;
                 commonButtonSet(upgradeButton);
             }
 
             if (child.name.ToLower().Equals(XUANLIFT_GROUND))
             {
                 xuanliftButton = child.gameObject.AddComponent<ClickButton>();
-                xuanliftButton.sign = ButtonSign.GARAGE_XUANLIFT;
+                xuanliftButton.sign = UiNumber.GARAGE_XUANLIFT;
                 commonButtonSet(xuanliftButton);
             }
 
             if (child.name.ToLower().Equals(XUANRIGHT_GROUND))
             {
                 xuanrightButton = child.gameObject.AddComponent<ClickButton>();
-                xuanrightButton.sign = ButtonSign.GARAGE_XUANRIGHT;
+                xuanrightButton.sign = UiNumber.GARAGE_XUANRIGHT;
                 commonButtonSet(xuanrightButton);
             }
 
@@ -142,7 +142,7 @@ public class GarageUI : BaseUILogic
             {
 
                 returnButton = child.gameObject.AddComponent<ClickButton>();
-                returnButton.sign =  ButtonSign.GARAGE_RETURN;
+                returnButton.sign =  UiNumber.GARAGE_RETURN;
                 commonButtonSet(returnButton);
             }
 
@@ -229,7 +229,7 @@ public class GarageUI : BaseUILogic
         }
         switch (obj.sign)
         {
-            case ButtonSign.GARAGE_COIN:
+            case UiNumber.GARAGE_COIN:
                 // While isFirstBuy is 0 every button except upgrade ignores touches, so the
                 // first-buy flow can only go to upgrade.
                 if (PlayData.isFirstBuy == 0)
@@ -245,7 +245,7 @@ public class GarageUI : BaseUILogic
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
 
-            case ButtonSign.GARAGE_MONEY:
+            case UiNumber.GARAGE_MONEY:
                 if (PlayData.isFirstBuy == 0)
                 {
                     return false;
@@ -259,7 +259,7 @@ public class GarageUI : BaseUILogic
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
 
-            case ButtonSign.GARAGE_OK:
+            case UiNumber.GARAGE_OK:
                 if (PlayData.isFirstBuy == 0)
                 {
                     return false;
@@ -273,7 +273,7 @@ public class GarageUI : BaseUILogic
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
 
-            case ButtonSign.GARAGE_SELECTED:
+            case UiNumber.GARAGE_SELECTED:
                 if (PlayData.isFirstBuy == 0)
                 {
                     return false;
@@ -286,7 +286,7 @@ public class GarageUI : BaseUILogic
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
 
-            case ButtonSign.GARAGE_UPGRADE:
+            case UiNumber.GARAGE_UPGRADE:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
                     obj.animation.Play(obj.pressAnimationStr);
@@ -295,7 +295,7 @@ public class GarageUI : BaseUILogic
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
 
-            case ButtonSign.GARAGE_XUANLIFT:
+            case UiNumber.GARAGE_XUANLIFT:
                  if (PlayData.isFirstBuy == 0)
                 {
                     return false;
@@ -310,7 +310,7 @@ public class GarageUI : BaseUILogic
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
 
-            case ButtonSign.GARAGE_XUANRIGHT:
+            case UiNumber.GARAGE_XUANRIGHT:
                  if (PlayData.isFirstBuy == 0)
                 {
                     return false;
@@ -324,7 +324,7 @@ public class GarageUI : BaseUILogic
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
 
-            case ButtonSign.GARAGE_RETURN:
+            case UiNumber.GARAGE_RETURN:
                 if (PlayData.isFirstBuy == 0)
                 {
                     return false;
@@ -346,42 +346,42 @@ public class GarageUI : BaseUILogic
     {
         switch (obj.sign)
         {
-            case ButtonSign.GARAGE_COIN:
+            case UiNumber.GARAGE_COIN:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
                 break;
 
-            case ButtonSign.GARAGE_MONEY:
+            case UiNumber.GARAGE_MONEY:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
                 break;
 
-            case ButtonSign.GARAGE_OK:
+            case UiNumber.GARAGE_OK:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
                 break;
 
-            case ButtonSign.GARAGE_SELECTED:
+            case UiNumber.GARAGE_SELECTED:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
                 break;
 
-            case ButtonSign.GARAGE_UPGRADE:
+            case UiNumber.GARAGE_UPGRADE:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
                 break;
 
-            case ButtonSign.GARAGE_XUANLIFT:
+            case UiNumber.GARAGE_XUANLIFT:
                 // The left arrow uses the back release animation to match its back press
                 // animation.
                 if (!obj.animation.IsPlaying(obj.backUnPressAnimationStr))
@@ -390,14 +390,14 @@ public class GarageUI : BaseUILogic
                 }
                 break;
 
-            case ButtonSign.GARAGE_XUANRIGHT:
+            case UiNumber.GARAGE_XUANRIGHT:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
                 break;
 
-            case ButtonSign.GARAGE_RETURN:
+            case UiNumber.GARAGE_RETURN:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
@@ -411,15 +411,15 @@ public class GarageUI : BaseUILogic
         
         switch (obj.sign)
         {
-            case ButtonSign.GARAGE_COIN:
+            case UiNumber.GARAGE_COIN:
                 GameObject StoreCoin = GameObject.Instantiate(UIshowCT.instance.StoreCoinUI) as GameObject;
                 break;
 
-            case ButtonSign.GARAGE_MONEY:
+            case UiNumber.GARAGE_MONEY:
                 GameObject StoreMoney = GameObject.Instantiate(UIshowCT.instance.StoreMoneyUI) as GameObject;
                 break;
 
-            case ButtonSign.GARAGE_OK:
+            case UiNumber.GARAGE_OK:
                 // beforeNumber is the car being viewed; if it is not the chosen car, it is reset
                 // to the chosen one.
                 PlayData.beforeNumber = PlayData.CarNumber;
@@ -479,7 +479,7 @@ public class GarageUI : BaseUILogic
                 PlayData.saveCarNumber();
                 break;
 
-            case ButtonSign.GARAGE_SELECTED:
+            case UiNumber.GARAGE_SELECTED:
                 
                 // An owned car is only marked as chosen here; it is applied when leaving by OK,
                 // Return or Escape.
@@ -578,7 +578,7 @@ public class GarageUI : BaseUILogic
 
                 break;
 
-            case ButtonSign.GARAGE_UPGRADE:
+            case UiNumber.GARAGE_UPGRADE:
                 {
                     // Upgrade does nothing for a car that is not owned.
                     if (PlayData.myCarData[PlayData.CarNumber].CarLocked == 0)
@@ -598,7 +598,7 @@ public class GarageUI : BaseUILogic
                 }
                 break;
 
-            case ButtonSign.GARAGE_XUANLIFT:
+            case UiNumber.GARAGE_XUANLIFT:
                 // Only step while above 0, so CarNumber never goes below the first car.
                 if (PlayData.CarNumber > 0)
                 {
@@ -617,7 +617,7 @@ public class GarageUI : BaseUILogic
                 }
                 break;
 
-            case ButtonSign.GARAGE_XUANRIGHT:
+            case UiNumber.GARAGE_XUANRIGHT:
                 // Only step while below 10, the last car index in this screen.
                 if (PlayData.CarNumber < 10)
                 {
@@ -634,7 +634,7 @@ public class GarageUI : BaseUILogic
                 }
                 break;
 
-            case ButtonSign.GARAGE_RETURN:
+            case UiNumber.GARAGE_RETURN:
                 PlayData.beforeNumber = PlayData.CarNumber;
                 
                 if (PlayData.CarNumber != nowCarNumber)

@@ -70,8 +70,8 @@ public class GuanQiaUI : MonoBehaviour
 		}
 		else if(transform.parent.parent.name.ToLower().Equals(BATTLEUI))
 		{
-			if(PlayData.LevelLock[1]>1)
-				oldTimePos.x = PlayData.LevelLock[1]*minPosX/16;
+			if(PlayData.LevelLock[2]>1)
+				oldTimePos.x = PlayData.LevelLock[2]*minPosX/16;
 			foreach (Transform child in GetComponentsInChildren<Transform>())
 			{
 				if(child.name.Length<=2)
@@ -80,8 +80,8 @@ public class GuanQiaUI : MonoBehaviour
 		}
 		else if(transform.parent.parent.name.ToLower().Equals(POLARUI))
 		{
-			if(PlayData.LevelLock[2]>1)
-				oldTimePos.x = PlayData.LevelLock[2]*minPosX/16;
+			if(PlayData.LevelLock[1]>1)
+				oldTimePos.x = PlayData.LevelLock[1]*minPosX/16;
 			foreach (Transform child in GetComponentsInChildren<Transform>())
 			{
 				if(child.name.Length<=2)

@@ -79,37 +79,37 @@ public class ZhuTiUI : BaseUILogic
             if(_transform.name.ToLower().Equals(RETURN_GROUND))
             {
                 returnButton = _transform.gameObject.AddComponent<ClickButton>();
-                returnButton.sign = ButtonSign.ret;
+                returnButton.sign = UiNumber.ZHUTI_RETURN;
                 commonButtonSet(returnButton);
             }
             if (_transform.name.ToLower().Equals(GARAGE_GROUND))
             {
                 garageButton = _transform.gameObject.AddComponent<ClickButton>();
-                garageButton.sign = ButtonSign.garageqiehuan;
+                garageButton.sign = UiNumber.ZHUTI_GARAGE;
                 commonButtonSet(garageButton);
             }
             if (_transform.name.ToLower().Equals(DESERT_BODY))
             {
                 desertButton = _transform.gameObject.AddComponent<ClickButton>();
-                desertButton.sign = ButtonSign.desertqiehuan;
+                desertButton.sign = UiNumber.ZHUTI_DESERT;
                 commonButtonSet(desertButton);
             }
             if (_transform.name.ToLower().Equals(BATTLE_BODY))
             {
                 battleButton = _transform.gameObject.AddComponent<ClickButton>();
-                battleButton.sign = ButtonSign.battleqiehuan;
+                battleButton.sign = UiNumber.ZHUTI_BATTLE;
                 commonButtonSet(battleButton);
             }
             if (_transform.name.ToLower().Equals(POLAR_BODY))
             {
                 polarButton = _transform.gameObject.AddComponent<ClickButton>();
-                polarButton.sign = ButtonSign.polarqiehuan;
+                polarButton.sign = UiNumber.ZHUTI_POLAR;
                 commonButtonSet(polarButton);
             }
             if (_transform.name.ToLower().Equals(GRASS_BODY))
             {
                 grassButton = _transform.gameObject.AddComponent<ClickButton>();
-                grassButton.sign = ButtonSign.grassqiehuan;
+                grassButton.sign = UiNumber.ZHUTI_GRASS;
                 commonButtonSet(grassButton);
             }
 
@@ -216,7 +216,7 @@ public class ZhuTiUI : BaseUILogic
     {
         switch (obj.sign)
         {
-            case ButtonSign.ret:
+            case UiNumber.ZHUTI_RETURN:
 
                 // The IsPlaying check keeps a repeated touch from restarting the press animation
                 // midway.
@@ -227,7 +227,7 @@ public class ZhuTiUI : BaseUILogic
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
 
-            case ButtonSign.garageqiehuan:
+            case UiNumber.ZHUTI_GARAGE:
 
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
@@ -235,17 +235,17 @@ public class ZhuTiUI : BaseUILogic
                 }
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
-            case ButtonSign.desertqiehuan:
+            case UiNumber.ZHUTI_DESERT:
 
                 break;
-            case ButtonSign.battleqiehuan:
+            case UiNumber.ZHUTI_BATTLE:
 
                 break;
 
-            case ButtonSign.polarqiehuan:
+            case UiNumber.ZHUTI_POLAR:
 
                 break;
-            case ButtonSign.grassqiehuan:
+            case UiNumber.ZHUTI_GRASS:
                 break;
 
         }
@@ -260,19 +260,19 @@ public class ZhuTiUI : BaseUILogic
     {
         switch (obj.sign)
         {
-            case ButtonSign.ret:
+            case UiNumber.ZHUTI_RETURN:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }                
                 break;
-            case ButtonSign.garageqiehuan:
+            case UiNumber.ZHUTI_GARAGE:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
                 break;
-            case ButtonSign.desertqiehuan:
+            case UiNumber.ZHUTI_DESERT:
                 // The desert has no LevelLock check and opens whenever isDesertIn is set, which
                 // defaults to true.
                 if(isDesertIn)
@@ -284,7 +284,7 @@ public class ZhuTiUI : BaseUILogic
                     GameObject.Destroy(this.gameObject);
                 }
                 break;
-            case ButtonSign.battleqiehuan:
+            case UiNumber.ZHUTI_BATTLE:
                 // A world whose LevelLock is below 1 is locked; the release is ignored, so no
                 // sound plays and the menu stays open.
                 if (PlayData.LevelLock[2] < 1)
@@ -299,7 +299,7 @@ public class ZhuTiUI : BaseUILogic
                 }
                 break;
 
-            case ButtonSign.polarqiehuan:
+            case UiNumber.ZHUTI_POLAR:
                 if (PlayData.LevelLock[1] < 1)
                 {
                     return;
@@ -311,7 +311,7 @@ public class ZhuTiUI : BaseUILogic
                     GameObject.Destroy(this.gameObject);
                 }
                 break;
-            case ButtonSign.grassqiehuan:
+            case UiNumber.ZHUTI_GRASS:
                 if (PlayData.LevelLock[3] < 1)
                 {
                     return;
@@ -334,11 +334,11 @@ public class ZhuTiUI : BaseUILogic
     {
         switch (obj.sign)
         {
-            case ButtonSign.ret:
+            case UiNumber.ZHUTI_RETURN:
                 GameObject ShouYeUI = Instantiate(UIshowCT.instance.ShouYeUI) as GameObject;
                 GameObject.Destroy(this.gameObject);
                 break;
-            case ButtonSign.garageqiehuan:
+            case UiNumber.ZHUTI_GARAGE:
                 GameObject GarageUI = Instantiate(UIshowCT.instance.GarageUI) as GameObject;
                 // These flags tell the scene camera the garage was opened from this world menu
                 // rather than from a level menu.
@@ -346,15 +346,15 @@ public class ZhuTiUI : BaseUILogic
                 SenceShowCamera.instance.guanqiaGarage = false;
                 GameObject.Destroy(this.gameObject);
                 break;
-            case ButtonSign.desertqiehuan:
+            case UiNumber.ZHUTI_DESERT:
                 break;
-            case ButtonSign.battleqiehuan:
-                break;
-
-            case ButtonSign.polarqiehuan:
+            case UiNumber.ZHUTI_BATTLE:
                 break;
 
-            case ButtonSign.grassqiehuan:
+            case UiNumber.ZHUTI_POLAR:
+                break;
+
+            case UiNumber.ZHUTI_GRASS:
                 break;
         }
     }
