@@ -786,8 +786,8 @@ public class GarageUI : BaseUILogic
             PlayData.UpdateData = false;
         }
 
-        // While isFirstBuy is 0 the Escape key is ignored, the same as the buttons.
-        if (PlayData.isFirstBuy == 0)
+        // While isFirstBuy is 0 or a store is open (canTouch) the Escape key is ignored, the same as the buttons.
+        if (PlayData.isFirstBuy == 0 || canTouch)
         {
             return;
         }

@@ -53,18 +53,9 @@ public class MapViewUI : BaseUILogic
             GamingClickUI play = GamingClickUI.instance;
             play.gameObject.SetActiveRecursively(true);
             // The counters this level type does not use stay hidden, as when the play screen opened.
-            if (play.guanqiaType == 0)
-            {
-                play.display.gameObject.SetActiveRecursively(false);
-            }
-            if (play.guanqiaType != 1)
-            {
-                play.huowu.gameObject.SetActiveRecursively(false);
-            }
-            if (play.guanqiaType != 2)
-            {
-                play.star.gameObject.SetActiveRecursively(false);
-            }
+            play.display.gameObject.SetActiveRecursively(play.guanqiaType != 0);
+            play.huowu.gameObject.SetActiveRecursively(play.guanqiaType == 1);
+            play.star.gameObject.SetActiveRecursively(play.guanqiaType == 2);
             GamingDisplayUI.instance.gameObject.SetActiveRecursively(true);
             // Control respawns the car at the start, as the reset button makes it.
             CarData.CarReset = true;

@@ -74,7 +74,7 @@ public class PlayData
 
 	public static void init()
 	{
-		CarNumber = beforeNumber = PlayerPrefs.GetInt("CarNumber", 1);
+		beforeNumber = PlayerPrefs.GetInt("CarNumber", 1);
 		for (int i = 0; i < myCarData.Length; i++)
 		{
 			myCarData[i].CarLocked = PlayerPrefs.GetInt("CarLocked" + i, i == 1 ? 1 : 0);
@@ -83,6 +83,8 @@ public class PlayData
 			myCarData[i].BianSuLevel = PlayerPrefs.GetInt("BianSuLevel" + i, 0);
 			myCarData[i].LunTaiLevel = PlayerPrefs.GetInt("LunTaiLevel" + i, 0);
 		}
+		//A car not owned stays shown (the lose screen's Sale opens the garage on it); the chosen car otherwise
+		if (myCarData[CarNumber].CarLocked == 1) CarNumber = beforeNumber;
 		myCoin = PlayerPrefs.GetFloat("myCoin", 0);
 		myMoney = PlayerPrefs.GetFloat("myMoney", 0);
 		for (int m = 0; m < 4; m++)

@@ -96,7 +96,8 @@ namespace UnityEngine
 
         static void Broadcast(string message)
         {
-            foreach (var mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, message);
+            // Like Unity, one switched on during this pass waits for the next pass.
+            foreach (var mb in behaviours.Where(b => b.started && Runs(b)).ToArray()) if (Runs(mb)) Call(mb, message);
         }
 
         static void EndOfFrame()
