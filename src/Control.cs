@@ -33,7 +33,7 @@ public class Control : MonoBehaviour
 	public GameObject HuoWuPrefab;//Level 火柴人
 	public GameObject[] HuoWu = new GameObject[3];//Level 火柴人
 	private Vector3[] HuoWuOldPos = new Vector3[3];
-	private int count = 1;
+	public int count = 1;
 	//关卡
 	private const float RocketTime = 5;//火箭间隔时长
 	public GameObject ROCKET;//火箭

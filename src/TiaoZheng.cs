@@ -405,6 +405,7 @@ public class TiaoZheng : MonoBehaviour {
 			// the race back into a not-started state with no effects active.
 			CarData.isTiaoZhengEnd = true;
 			CarData.returnTiaoZheng = false;
+			Control.instance.count = PlayData.GuanQiaNumber;   //reload this level, not the next
 			CarData.isSkip = true;
 			CarData.isStart = false;
 			CarData.isNitro = false;
