@@ -30,10 +30,6 @@ public static class GameHost
 		Screen.height = o.Height;
 		SystemInfo.systemMemorySize = o.Memory;
 		PlayerPrefs.FilePath = o.Prefs;
-		// Statics the scripts set once per process.
-		GlobalDefine.screenScale = Vector2.zero;
-		ApplicationLevel.SENCE_BASE = 2;
-		PlayData.GameUI = null;
 		Build.Reset();
 		Engine.AssetMode = true;
 		Screens.Build();
