@@ -27,16 +27,12 @@ namespace UnityEngine
         public Color color = Color.white;
         public Texture mainTexture;
         public int renderQueue = 2000;
-        // Values given with SetFloat.
-        public Dictionary<string, float> Floats = new Dictionary<string, float>();
         public Material() { }
         public Material(Material source)
         {
             name = source.name; color = source.color; mainTexture = source.mainTexture; renderQueue = source.renderQueue;
-            Floats = new Dictionary<string, float>(source.Floats);
         }
-        public void SetFloat(string propertyName, float value) => Floats[propertyName] = value;
-        public float GetFloat(string propertyName) => Floats.TryGetValue(propertyName, out var v) ? v : 0;
+        public void SetFloat(string propertyName, float value) { }
     }
 
     public class AsyncOperation

@@ -71,9 +71,6 @@ namespace UnityEngine
         float startTime;
         public bool playAutomatically = true;
         public AnimationClip clip;
-        // Every clip name played, in order (for the host's printout).
-        public List<string> Played = new List<string>();
-
         public void AddClip(AnimationClip clip, string newName) => clips[newName] = clip;
         public AnimationClip GetClip(string name) => clips.TryGetValue(name, out var c) ? c : clip != null && clip.name == name ? clip : null;
         public bool Play() => clip != null && Play(clip.name);
@@ -83,14 +80,13 @@ namespace UnityEngine
             if (animation == null || GetClip(animation) == null) return false;
             playing = animation;
             startTime = Time.time;
-            Played.Add(animation);
             return true;
         }
         public bool IsPlaying(string name) => name != null && playing == name && Time.time - startTime < GetClip(name).length;
         public bool isPlaying => playing != null && IsPlaying(playing);
         public void Stop() => playing = null;
         public void Stop(string name) { if (playing == name) playing = null; }
-        internal override void Cloned() { clips = new Dictionary<string, AnimationClip>(clips); Played = new List<string>(); playing = null; }
+        internal override void Cloned() { clips = new Dictionary<string, AnimationClip>(clips); playing = null; }
     }
 
     public class AudioClip : Object
@@ -105,18 +101,15 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop, mute, playOnAwake = true;
         public float volume = 1, pitch = 1;
-        // Every clip played, in order (for the host's printout).
-        public List<string> Played = new List<string>();
 
         public bool isPlaying => playing && (loop || clip == null || Time.realtimeSinceStartup - startTime < clip.length);
         public void Play()
         {
             playing = true;
             startTime = Time.realtimeSinceStartup;
-            Played.Add(clip?.name);
         }
         public void Stop() => playing = false;
-        internal override void Cloned() { playing = false; Played = new List<string>(); }
+        internal override void Cloned() { playing = false; }
     }
 
     public class ParticleSystem : Component
@@ -124,11 +117,9 @@ namespace UnityEngine
         public float emissionRate = 10, startDelay, startLifetime = 5, startSize = 1, startSpeed = 5;
         public Color startColor = Color.white;
         public bool isPlaying { get; private set; }
-        // How many times Play() was called.
-        public int PlayCount;
-        public void Play() { isPlaying = true; PlayCount++; }
+        public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
-        internal override void Cloned() { isPlaying = false; PlayCount = 0; }
+        internal override void Cloned() => isPlaying = false;
     }
 
     public class LightmapData

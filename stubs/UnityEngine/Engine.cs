@@ -282,14 +282,14 @@ namespace UnityEngine
             return g;
         }
 
-        // Engine components keep all their state; scripts get their serialized fields (public or [SerializeField]).
+        // Engine components keep all their state; scripts get their serialized (public) fields.
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
             if (!(to is MonoBehaviour mb)) { to.Cloned(); return; }
             mb.enabled = ((MonoBehaviour)from).enabled;
             for (Type t = to.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsInitOnly && Serializable(f.FieldType))
+                    if (f.IsPublic && !f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsInitOnly && Serializable(f.FieldType))
                         f.SetValue(to, CopyValue(f.GetValue(from), f.FieldType, map));
         }
 
@@ -321,7 +321,7 @@ namespace UnityEngine
             if (t.IsPrimitive || t.IsEnum || t.IsValueType && t.Namespace == "UnityEngine") return v;
             object copy = Activator.CreateInstance(t, true);
             foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)) && Serializable(f.FieldType))
+                if (f.IsPublic && !f.IsDefined(typeof(NonSerializedAttribute)) && Serializable(f.FieldType))
                     f.SetValue(copy, CopyValue(f.GetValue(v), f.FieldType, map));
             return copy;
         }
