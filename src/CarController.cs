@@ -28,15 +28,17 @@ public class CarController : MonoBehaviour {
         CarData.CarName2 = PlayData.CarName[PlayData.CarNumber].Equals(Control.HEXAWHEEL) ? HEXAWHEEL_R : null;
         wheels = GetComponentsInChildren<WheelCollider>();
 
-        // Engine level row: [2] max velocity, [3] forward torque, [4] reverse torque, [5] pitch
-        // torque. Gearbox level row: [1] mass, [11..13] centre of mass.
+        // Engine level row: [2] max velocity. Gears level row: [3] forward torque, [4] reverse
+        // torque. Tyres level row: [5] pitch torque. Gearbox level row: [1] mass, [11..13] centre of mass.
         string[] rows = (Resources.Load("CarData/" + PlayData.CarRealName[PlayData.CarNumber]) as TextAsset).text.Split(GlobalDefine.Data_Middle_Symbol);
         string[] yinQing = rows[PlayData.myCarData[PlayData.CarNumber].YinQingLevel].Split(GlobalDefine.Data_Little_Symbol);
+        string[] chiLun = rows[PlayData.myCarData[PlayData.CarNumber].ChiLunLevel].Split(GlobalDefine.Data_Little_Symbol);
+        string[] lunTai = rows[PlayData.myCarData[PlayData.CarNumber].LunTaiLevel].Split(GlobalDefine.Data_Little_Symbol);
         string[] bianSu = rows[PlayData.myCarData[PlayData.CarNumber].BianSuLevel].Split(GlobalDefine.Data_Little_Symbol);
         mMaxVelocity = float.Parse(yinQing[2]);
-        frontTorque = float.Parse(yinQing[3]);
-        backTorque = float.Parse(yinQing[4]);
-        dirTorque = float.Parse(yinQing[5]);
+        frontTorque = float.Parse(chiLun[3]);
+        backTorque = float.Parse(chiLun[4]);
+        dirTorque = float.Parse(lunTai[5]);
         rigidbody.mass = float.Parse(bianSu[1]);
         rigidbody.centerOfMass = new Vector3(float.Parse(bianSu[11]), float.Parse(bianSu[12]), float.Parse(bianSu[13]));
 

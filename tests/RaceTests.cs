@@ -50,19 +50,23 @@ public class RaceTests
 		Assert.True(!CarData.isPause && !CarData.notMove && PlayData.isFirstPlay == 1);
 	}
 
-	// Issue 4: the car Control spawns drives with its engine level's row of its data file.
+	// Issues 4 and 13: the car Control spawns takes top speed from its engine level's row of its data file,
+	// the drive torques from its gears level's row and the pitch torque from its tyres level's row.
 	[Fact]
 	public void R2_HoldingTheButtonsSetsTheCarsTorquesAndRunsTheTimer()
 	{
-		Saved("YinQingLevel1\ti\t2\n", Go(0, 2, "hold acc", "wait 1"));
-		string[] row = ((TextAsset)Resources.Load("CarData/army_truck")).text.Split(';')[2].Split(',');
-		Assert.Equal(new[] { float.Parse(row[3]) }, Torques);
+		Saved("YinQingLevel1\ti\t2\nChiLunLevel1\ti\t3\nLunTaiLevel1\ti\t4\n", Go(0, 2, "hold acc", "wait 1"));
+		string[][] rows = ((TextAsset)Resources.Load("CarData/army_truck")).text.Split(';').Select(r => r.Split(',')).ToArray();
+		Assert.Equal(float.Parse(rows[2][2]), Car.GetComponent<CarController>().mMaxVelocity);
+		Assert.Equal(new[] { float.Parse(rows[3][3]) }, Torques);
 		Assert.True(CarData.isAcc && CarData.isStart && CarData.AllTime > 0.9f);
 		Assert.True(Audio.instance.CAR_MOVE.audio.isPlaying);
 		Play.Do("release", "hold back");
-		Assert.Equal(new[] { -float.Parse(row[4]) }, Torques);
+		Assert.Equal(new[] { -float.Parse(rows[3][4]) }, Torques);
 		Play.Do("release", "hold pitchup");
 		Assert.True(Car.rigidbody.lastTorque.x < 0);
+		// One or two fixed steps run in a frame.
+		Assert.Contains(System.Math.Round(Car.rigidbody.lastTorque.magnitude / float.Parse(rows[4][5]), 3), new[] { 1.0, 2.0 });
 		Play.Do("release", "hold pitchdown");
 		Assert.True(Car.rigidbody.lastTorque.x > 0);
 	}
