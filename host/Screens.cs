@@ -18,7 +18,7 @@ public static class Screens
 	public static void Build()
 	{
 		Prefabs = new Dictionary<string, GameObject>();
-		S<ShouYeUI>("ShouYeUI", "moreground rewardground saleground shezhiground startground .sale(#salewords) .morered");
+		S<ShouYeUI>("ShouYeUI", "moreground rewardground shezhiground startground .sale(saleground #salewords) .morered");
 		Carousel(S<ZhuTiUI>("ZhuTiUI", "returnground garageground #desertword #polarword #battleword #grassword"
 			+ " %polarlock %battlelock %grasslock .carousel"));
 		Levels(S<DesertUI>("DesertUI", Picker));

@@ -15,6 +15,8 @@ public class CarController : MonoBehaviour {
 
     public float mMaxVelocity;
     public float CarSpeed;
+    // The tuning screen's wheel values for this car (0: the file's value).
+    public float wheelFriction, suspensionDistance, suspensionDamper, suspensionSpring, suspensionTargetPosition, wheelMass;
 
     private float frontTorque;
     private float backTorque;
@@ -46,34 +48,34 @@ public class CarController : MonoBehaviour {
         if (CarData.isTiaoZhengEnd && Control.instance != null) {
             switch (Control.instance.CarLoad) {
                 case Control.LUHUWEISHI:
-                    setTiaoZheng(CarData.LUHUWEISHI_MASS, CarData.LUHUWEISHI_MAX_VELOCITY, CarData.LUHUWEISHI_FRONT_TORQUE, CarData.LUHUWEISHI_BACK_TORQUE, CarData.LUHUWEISHI_DIR_TORQUE, CarData.LUHUWEISHI_CENTER_OF_MASS);
+                    setTiaoZheng(CarData.LUHUWEISHI_MASS, CarData.LUHUWEISHI_MAX_VELOCITY, CarData.LUHUWEISHI_FRONT_TORQUE, CarData.LUHUWEISHI_BACK_TORQUE, CarData.LUHUWEISHI_DIR_TORQUE, CarData.LUHUWEISHI_CENTER_OF_MASS, CarData.LUHUWEISHI_WHEEL_FRICTION, CarData.LUHUWEISHI_SUSPENSION_DISTANCE, CarData.LUHUWEISHI_SUSPENSION_DAMPER, CarData.LUHUWEISHI_SUSPENSION_SPRING, CarData.LUHUWEISHI_SUSPENSION_TARGET_POSITION, CarData.LUHUWEISHI_WHEEL_MASS);
                     break;
                 case Control.ARMY_TRUCK:
-                    setTiaoZheng(CarData.ARMY_TRUCK_MASS, CarData.ARMY_TRUCK_MAX_VELOCITY, CarData.ARMY_TRUCK_FRONT_TORQUE, CarData.ARMY_TRUCK_BACK_TORQUE, CarData.ARMY_TRUCK_DIR_TORQUE, CarData.ARMY_TRUCK_CENTER_OF_MASS);
+                    setTiaoZheng(CarData.ARMY_TRUCK_MASS, CarData.ARMY_TRUCK_MAX_VELOCITY, CarData.ARMY_TRUCK_FRONT_TORQUE, CarData.ARMY_TRUCK_BACK_TORQUE, CarData.ARMY_TRUCK_DIR_TORQUE, CarData.ARMY_TRUCK_CENTER_OF_MASS, CarData.ARMY_TRUCK_WHEEL_FRICTION, CarData.ARMY_TRUCK_SUSPENSION_DISTANCE, CarData.ARMY_TRUCK_SUSPENSION_DAMPER, CarData.ARMY_TRUCK_SUSPENSION_SPRING, CarData.ARMY_TRUCK_SUSPENSION_TARGET_POSITION, CarData.ARMY_TRUCK_WHEEL_MASS);
                     break;
                 case Control.HANMMER_H1:
-                    setTiaoZheng(CarData.HANMMER_H1_MASS, CarData.HANMMER_H1_MAX_VELOCITY, CarData.HANMMER_H1_FRONT_TORQUE, CarData.HANMMER_H1_BACK_TORQUE, CarData.HANMMER_H1_DIR_TORQUE, CarData.HANMMER_H1_CENTER_OF_MASS);
+                    setTiaoZheng(CarData.HANMMER_H1_MASS, CarData.HANMMER_H1_MAX_VELOCITY, CarData.HANMMER_H1_FRONT_TORQUE, CarData.HANMMER_H1_BACK_TORQUE, CarData.HANMMER_H1_DIR_TORQUE, CarData.HANMMER_H1_CENTER_OF_MASS, CarData.HANMMER_H1_WHEEL_FRICTION, CarData.HANMMER_H1_SUSPENSION_DISTANCE, CarData.HANMMER_H1_SUSPENSION_DAMPER, CarData.HANMMER_H1_SUSPENSION_SPRING, CarData.HANMMER_H1_SUSPENSION_TARGET_POSITION, CarData.HANMMER_H1_WHEEL_MASS);
                     break;
                 case Control.F150:
-                    setTiaoZheng(CarData.F150_MASS, CarData.F150_MAX_VELOCITY, CarData.F150_FRONT_TORQUE, CarData.F150_BACK_TORQUE, CarData.F150_DIR_TORQUE, CarData.F150_CENTER_OF_MASS);
+                    setTiaoZheng(CarData.F150_MASS, CarData.F150_MAX_VELOCITY, CarData.F150_FRONT_TORQUE, CarData.F150_BACK_TORQUE, CarData.F150_DIR_TORQUE, CarData.F150_CENTER_OF_MASS, CarData.F150_WHEEL_FRICTION, CarData.F150_SUSPENSION_DISTANCE, CarData.F150_SUSPENSION_DAMPER, CarData.F150_SUSPENSION_SPRING, CarData.F150_SUSPENSION_TARGET_POSITION, CarData.F150_WHEEL_MASS);
                     break;
                 case Control.DKR2008:
-                    setTiaoZheng(CarData.DKR2008_MASS, CarData.DKR2008_MAX_VELOCITY, CarData.DKR2008_FRONT_TORQUE, CarData.DKR2008_BACK_TORQUE, CarData.DKR2008_DIR_TORQUE, CarData.DKR2008_CENTER_OF_MASS);
+                    setTiaoZheng(CarData.DKR2008_MASS, CarData.DKR2008_MAX_VELOCITY, CarData.DKR2008_FRONT_TORQUE, CarData.DKR2008_BACK_TORQUE, CarData.DKR2008_DIR_TORQUE, CarData.DKR2008_CENTER_OF_MASS, CarData.DKR2008_WHEEL_FRICTION, CarData.DKR2008_SUSPENSION_DISTANCE, CarData.DKR2008_SUSPENSION_DAMPER, CarData.DKR2008_SUSPENSION_SPRING, CarData.DKR2008_SUSPENSION_TARGET_POSITION, CarData.DKR2008_WHEEL_MASS);
                     break;
                 case Control.MONTORSRALLY:
-                    setTiaoZheng(CarData.MONTORSRALLY_MASS, CarData.MONTORSRALLY_MAX_VELOCITY, CarData.MONTORSRALLY_FRONT_TORQUE, CarData.MONTORSRALLY_BACK_TORQUE, CarData.MONTORSRALLY_DIR_TORQUE, CarData.MONTORSRALLY_CENTER_OF_MASS);
+                    setTiaoZheng(CarData.MONTORSRALLY_MASS, CarData.MONTORSRALLY_MAX_VELOCITY, CarData.MONTORSRALLY_FRONT_TORQUE, CarData.MONTORSRALLY_BACK_TORQUE, CarData.MONTORSRALLY_DIR_TORQUE, CarData.MONTORSRALLY_CENTER_OF_MASS, CarData.MONTORSRALLY_WHEEL_FRICTION, CarData.MONTORSRALLY_SUSPENSION_DISTANCE, CarData.MONTORSRALLY_SUSPENSION_DAMPER, CarData.MONTORSRALLY_SUSPENSION_SPRING, CarData.MONTORSRALLY_SUSPENSION_TARGET_POSITION, CarData.MONTORSRALLY_WHEEL_MASS);
                     break;
                 case Control.HAMMERHX:
-                    setTiaoZheng(CarData.HAMMERHX_MASS, CarData.HAMMERHX_MAX_VELOCITY, CarData.HAMMERHX_FRONT_TORQUE, CarData.HAMMERHX_BACK_TORQUE, CarData.HAMMERHX_DIR_TORQUE, CarData.HAMMERHX_CENTER_OF_MASS);
+                    setTiaoZheng(CarData.HAMMERHX_MASS, CarData.HAMMERHX_MAX_VELOCITY, CarData.HAMMERHX_FRONT_TORQUE, CarData.HAMMERHX_BACK_TORQUE, CarData.HAMMERHX_DIR_TORQUE, CarData.HAMMERHX_CENTER_OF_MASS, CarData.HAMMERHX_WHEEL_FRICTION, CarData.HAMMERHX_SUSPENSION_DISTANCE, CarData.HAMMERHX_SUSPENSION_DAMPER, CarData.HAMMERHX_SUSPENSION_SPRING, CarData.HAMMERHX_SUSPENSION_TARGET_POSITION, CarData.HAMMERHX_WHEEL_MASS);
                     break;
                 case Control.PEUGEOT:
-                    setTiaoZheng(CarData.PEUGEOT_MASS, CarData.PEUGEOT_MAX_VELOCITY, CarData.PEUGEOT_FRONT_TORQUE, CarData.PEUGEOT_BACK_TORQUE, CarData.PEUGEOT_DIR_TORQUE, CarData.PEUGEOT_CENTER_OF_MASS);
+                    setTiaoZheng(CarData.PEUGEOT_MASS, CarData.PEUGEOT_MAX_VELOCITY, CarData.PEUGEOT_FRONT_TORQUE, CarData.PEUGEOT_BACK_TORQUE, CarData.PEUGEOT_DIR_TORQUE, CarData.PEUGEOT_CENTER_OF_MASS, CarData.PEUGEOT_WHEEL_FRICTION, CarData.PEUGEOT_SUSPENSION_DISTANCE, CarData.PEUGEOT_SUSPENSION_DAMPER, CarData.PEUGEOT_SUSPENSION_SPRING, CarData.PEUGEOT_SUSPENSION_TARGET_POSITION, CarData.PEUGEOT_WHEEL_MASS);
                     break;
                 case Control.WUMONIKE:
-                    setTiaoZheng(CarData.WUMONIKE_MASS, CarData.WUMONIKE_MAX_VELOCITY, CarData.WUMONIKE_FRONT_TORQUE, CarData.WUMONIKE_BACK_TORQUE, CarData.WUMONIKE_DIR_TORQUE, CarData.WUMONIKE_CENTER_OF_MASS);
+                    setTiaoZheng(CarData.WUMONIKE_MASS, CarData.WUMONIKE_MAX_VELOCITY, CarData.WUMONIKE_FRONT_TORQUE, CarData.WUMONIKE_BACK_TORQUE, CarData.WUMONIKE_DIR_TORQUE, CarData.WUMONIKE_CENTER_OF_MASS, CarData.WUMONIKE_WHEEL_FRICTION, CarData.WUMONIKE_SUSPENSION_DISTANCE, CarData.WUMONIKE_SUSPENSION_DAMPER, CarData.WUMONIKE_SUSPENSION_SPRING, CarData.WUMONIKE_SUSPENSION_TARGET_POSITION, CarData.WUMONIKE_WHEEL_MASS);
                     break;
                 case Control.AMG:
-                    setTiaoZheng(CarData.AMG_MASS, CarData.AMG_MAX_VELOCITY, CarData.AMG_FRONT_TORQUE, CarData.AMG_BACK_TORQUE, CarData.AMG_DIR_TORQUE, CarData.AMG_CENTER_OF_MASS);
+                    setTiaoZheng(CarData.AMG_MASS, CarData.AMG_MAX_VELOCITY, CarData.AMG_FRONT_TORQUE, CarData.AMG_BACK_TORQUE, CarData.AMG_DIR_TORQUE, CarData.AMG_CENTER_OF_MASS, CarData.AMG_WHEEL_FRICTION, CarData.AMG_SUSPENSION_DISTANCE, CarData.AMG_SUSPENSION_DAMPER, CarData.AMG_SUSPENSION_SPRING, CarData.AMG_SUSPENSION_TARGET_POSITION, CarData.AMG_WHEEL_MASS);
                     break;
             }
         }
@@ -93,8 +95,16 @@ public class CarController : MonoBehaviour {
 
     /// <summary>
     /// The tuning screen writes only the fields typed in; a field left at 0 keeps the file's value.
+    /// The wheel values are kept for this car's WheelControllers.
     /// </summary>
-    void setTiaoZheng(float mass, float maxVelocity, float front, float back, float dir, Vector3 centerOfMass) {
+    void setTiaoZheng(float mass, float maxVelocity, float front, float back, float dir, Vector3 centerOfMass,
+            float friction, float distance, float damper, float spring, float targetPosition, float wheelMass) {
+        wheelFriction = friction;
+        suspensionDistance = distance;
+        suspensionDamper = damper;
+        suspensionSpring = spring;
+        suspensionTargetPosition = targetPosition;
+        this.wheelMass = wheelMass;
         if (mass != 0) rigidbody.mass = mass;
         if (maxVelocity != 0) mMaxVelocity = maxVelocity;
         if (front != 0) frontTorque = front;

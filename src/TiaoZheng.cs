@@ -400,6 +400,8 @@ public class TiaoZheng : MonoBehaviour {
 			{
 				Control.instance.CarLoad = "Truck/luhuweishi";
 			}
+			// Control spawns PlayData.CarNumber (beforeNumber on non-cargo levels): the car CarLoad names.
+			PlayData.CarNumber = PlayData.beforeNumber = System.Array.IndexOf(PlayData.CarName, Control.instance.CarLoad);
 			
 			// The flags are reset only after CarLoad is set. They mark tuning as finished and put
 			// the race back into a not-started state with no effects active.

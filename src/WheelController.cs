@@ -194,6 +194,19 @@ public class WheelController : MonoBehaviour {
             mWheelCollider.suspensionDistance = float.Parse(splitString2[PlayData.myCarData[PlayData.CarNumber].BianSuLevel].Split(GlobalDefine.Data_Little_Symbol)[7]);
             mWheelCollider.brakeTorque = stopFriction;
         }
+        // The tuning screen's values, kept by the car body's CarController; a field left at 0 keeps
+        // the file's value, and the friction is the one Update re-applies.
+        CarController car = transform.parent.GetComponent<CarController>();
+        if (car != null) {
+            if (car.wheelFriction != 0) tempWheelFriction = car.wheelFriction;
+            setWheelFriction(tempWheelFriction);
+            if (car.suspensionDamper != 0) mWheelSuspensionSpring.damper = car.suspensionDamper;
+            if (car.suspensionSpring != 0) mWheelSuspensionSpring.spring = car.suspensionSpring;
+            if (car.suspensionTargetPosition != 0) mWheelSuspensionSpring.targetPosition = car.suspensionTargetPosition;
+            mWheelCollider.suspensionSpring = mWheelSuspensionSpring;
+            if (car.suspensionDistance != 0) mWheelCollider.suspensionDistance = car.suspensionDistance;
+            if (car.wheelMass != 0) mWheelCollider.mass = car.wheelMass;
+        }
     }
 
     void setWheelFriction(float currentFriction) {

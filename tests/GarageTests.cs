@@ -96,5 +96,8 @@ public class GarageTests
 		Play.Do("tap money1ground", "tap doneground", "tap selectedground");
 		Play.Restart();
 		Assert.Equal((360f, 1), (PlayData.myMoney, PlayData.myCarData[5].CarLocked));
+		// Issue 15: with both sale cars owned the badge hides with its button.
+		PlayerPrefs.SetInt("CarLocked3", 1);
+		Assert.Contains("no such object: saleground", Play.Restart("tap saleground"));
 	}
 }

@@ -194,10 +194,13 @@ public class RaceTests
 	{
 		Saved("");
 		Play.Restart(new GameHost.Options { Tuning = true }, Go(0, 3));
-		Play.Do("gui FrontTorque 999", "gui Mass 2500", "gui CarChoose 4", "gui Done", "hold acc", "wait 0.5");
+		Play.Do("gui FrontTorque 999", "gui Mass 2500", "gui WheelFriction 3", "gui CarChoose 4", "gui Done", "hold acc", "wait 0.5");
 		Assert.True(CarData.F150_FRONT_TORQUE == 999 && CarData.LUHUWEISHI_MASS == 2500 && CarData.isTiaoZhengEnd);
 		Assert.Equal(3, PlayData.GuanQiaNumber);
+		// Issue 14: the typed car number is the car spawned, and its wheels keep the typed friction.
+		Assert.Equal("f150(clone)", CarData.CarName);
 		Assert.Equal(new[] { 999f }, Torques);
 		Assert.Equal(2500, Car.rigidbody.mass);
+		Assert.Equal(new[] { 3f }, Car.GetComponentsInChildren<WheelCollider>().Select(w => w.forwardFriction.stiffness).Distinct());
 	}
 }
