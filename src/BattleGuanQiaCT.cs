@@ -164,18 +164,18 @@ public class BattleGuanQiaCT : BaseUILogic
                 break;
         }
         // Searches from the parent so the frame on every sibling stage card is cleared, not just
-        // this one.
+        // this one; a locked stage clears none.
         Transform[] allTransform = transform.parent.GetComponentsInChildren<Transform>();//查找所有ui下的物体
         foreach (Transform tempforTransform in allTransform)//遍历所有物体
         {
-            if (tempforTransform.name.ToLower().Equals(XUAN_KUANG))
+            if (tempforTransform.name.ToLower().Equals(XUAN_KUANG) && !Lock.enabled)
             {
                 tempforTransform.GetComponent<GUITexture>().enabled = false;
 
             }
         }
 
-        // Locked stages still clear every frame but select nothing, leaving no highlight.
+        // Locked stages select nothing and keep the current highlight.
         if (!Lock.enabled)
         {
             obj.transform.parent.GetComponent<BattleGuanQiaCT>().Kuang.enabled = true;

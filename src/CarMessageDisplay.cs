@@ -178,9 +178,8 @@ public class CarMessageDisplay : MonoBehaviour
         string[] splitCarInfo = splitCarDes[PlayData.CarNumber].Split(GlobalDefine.Data_Middle_Symbol);
 
         
-        // The preview bar for the part being upgraded only moves when the part is below MaxLevel;
-        // at max level SpeedBack keeps whatever width it had from the last call, while the other
-        // three back bars are reset to their current values below.
+        // The preview bar for the part being upgraded shows the next level while the part is below
+        // MaxLevel, and the current value at max level, as the other three back bars below.
         if (PlayData.myCarData[PlayData.CarNumber].YinQingLevel <PlayData.myCarData[PlayData.CarNumber].MaxLevel)
         {
             // Reads the next level's row, so the car's block needs a row at index MaxLevel for
@@ -190,6 +189,8 @@ public class CarMessageDisplay : MonoBehaviour
             // and only the extra length of the preview shows past the current value.
             SpeedBack.pixelInset = new Rect(Speed.pixelInset.x, Speed.pixelInset.y, MaxLong * GlobalDefine.screenScale.x * int.Parse(splitYinqing[0]) / 100f, Speed.pixelInset.height);
         }
+        else
+            SpeedBack.pixelInset = Speed.pixelInset;
         string[] splitChilun = splitCarInfo[PlayData.myCarData[PlayData.CarNumber].ChiLunLevel].Split(GlobalDefine.Data_Little_Symbol);
         AccelerationBack.pixelInset = new Rect(Acceleration.pixelInset.x, Acceleration.pixelInset.y, MaxLong * GlobalDefine.screenScale.x * int.Parse(splitChilun[1]) / 100f, Acceleration.pixelInset.height);
         string[] splitBiansu = splitCarInfo[PlayData.myCarData[PlayData.CarNumber].BianSuLevel].Split(GlobalDefine.Data_Little_Symbol);
@@ -208,6 +209,8 @@ public class CarMessageDisplay : MonoBehaviour
             string[] splitChilun = splitCarInfo[PlayData.myCarData[PlayData.CarNumber].ChiLunLevel + 1].Split(GlobalDefine.Data_Little_Symbol);
             AccelerationBack.pixelInset = new Rect(Acceleration.pixelInset.x, Acceleration.pixelInset.y, MaxLong * GlobalDefine.screenScale.x * int.Parse(splitChilun[1]) / 100f, Acceleration.pixelInset.height);
         }
+        else
+            AccelerationBack.pixelInset = Acceleration.pixelInset;
         string[] splitYinqing = splitCarInfo[PlayData.myCarData[PlayData.CarNumber].YinQingLevel].Split(GlobalDefine.Data_Little_Symbol);
         SpeedBack.pixelInset = new Rect(Speed.pixelInset.x, Speed.pixelInset.y, MaxLong * GlobalDefine.screenScale.x * int.Parse(splitYinqing[0]) / 100f, Speed.pixelInset.height);
         string[] splitBiansu = splitCarInfo[PlayData.myCarData[PlayData.CarNumber].BianSuLevel].Split(GlobalDefine.Data_Little_Symbol);
@@ -226,6 +229,8 @@ public class CarMessageDisplay : MonoBehaviour
             string[] splitBiansu = splitCarInfo[PlayData.myCarData[PlayData.CarNumber].BianSuLevel + 1].Split(GlobalDefine.Data_Little_Symbol);
             StabilityBack.pixelInset = new Rect(Stability.pixelInset.x, Stability.pixelInset.y, MaxLong * GlobalDefine.screenScale.x * int.Parse(splitBiansu[2]) / 100f, Stability.pixelInset.height);
         }
+        else
+            StabilityBack.pixelInset = Stability.pixelInset;
         string[] splitYinqing = splitCarInfo[PlayData.myCarData[PlayData.CarNumber].YinQingLevel].Split(GlobalDefine.Data_Little_Symbol);
         SpeedBack.pixelInset = new Rect(Speed.pixelInset.x, Speed.pixelInset.y, MaxLong * GlobalDefine.screenScale.x * int.Parse(splitYinqing[0]) / 100f, Speed.pixelInset.height);
         string[] splitChilun = splitCarInfo[PlayData.myCarData[PlayData.CarNumber].ChiLunLevel].Split(GlobalDefine.Data_Little_Symbol);
@@ -244,6 +249,8 @@ public class CarMessageDisplay : MonoBehaviour
             string[] splitLuntai = splitCarInfo[PlayData.myCarData[PlayData.CarNumber].LunTaiLevel + 1].Split(GlobalDefine.Data_Little_Symbol);
             ManebilityBack.pixelInset = new Rect(Manebility.pixelInset.x, Manebility.pixelInset.y, MaxLong * GlobalDefine.screenScale.x * int.Parse(splitLuntai[3]) / 100f, Manebility.pixelInset.height);
         }
+        else
+            ManebilityBack.pixelInset = Manebility.pixelInset;
         string[] splitYinqing = splitCarInfo[PlayData.myCarData[PlayData.CarNumber].YinQingLevel].Split(GlobalDefine.Data_Little_Symbol);
         SpeedBack.pixelInset = new Rect(Speed.pixelInset.x, Speed.pixelInset.y, MaxLong * GlobalDefine.screenScale.x * int.Parse(splitYinqing[0]) / 100f, Speed.pixelInset.height);
         string[] splitChilun = splitCarInfo[PlayData.myCarData[PlayData.CarNumber].ChiLunLevel].Split(GlobalDefine.Data_Little_Symbol);

@@ -146,11 +146,11 @@ public class DesertGuanQiaCT : BaseUILogic {
                 tempNumber = 16;
                 break;
         }        
-        // All frames under the parent are cleared, even when this tile is locked, so touching a
-        // locked tile leaves nothing selected on screen while GuanQiaNumber stays the same.
+        // All frames under the parent are cleared when this tile is unlocked; a locked tile keeps
+        // the current selection on screen, as GuanQiaNumber stays the same.
         foreach (Transform child in transform.parent.GetComponentsInChildren<Transform>())
         {
-            if (child.name.ToLower().Equals(XUAN_KUANG))
+            if (child.name.ToLower().Equals(XUAN_KUANG) && Lock.enabled == false)
             {
                 GUITexture temp = child.GetComponent<GUITexture>();
                 temp.enabled = false;

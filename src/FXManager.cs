@@ -110,13 +110,14 @@ public class FXManager : MonoBehaviour
                 }
                 break;
 
-			// Cloud only checks for an assigned system and never moves or plays it.
 			case ParticleType.Cloud:
 				{
 				if (particleCloud==null)
 				{
 					return;
 				}
+				particleCloud.transform.position = pos;
+				particleCloud.Play();
 			   }
 			break;	
 
@@ -140,6 +141,17 @@ public class FXManager : MonoBehaviour
 
                     particleExplodeOnRocket.transform.position = pos;
                     particleExplodeOnRocket.Play();
+                }
+                break;
+            case ParticleType.WaterSpray:
+                {
+                    if (particleWater == null)
+                    {
+                        return;
+                    }
+
+                    particleWater.transform.position = pos;
+                    particleWater.Play();
                 }
                 break;
         }

@@ -202,6 +202,7 @@ public class GamingResultUI : BaseUILogic
             if (leastTiem > 180)
             {
                 isWin = false;
+                noHuoWu = false;
             }
             else if (CarData.huowuNumber < 1)
             {

@@ -746,7 +746,8 @@ public class GarageUI : BaseUILogic
                 }
             }
             // saleType 0 puts car 3 on sale and saleType 1 puts car 5 on sale; the label shows the
-            // sale price from [2].
+            // sale price from [2]. It is hidden first, so it never stays on from the car shown before.
+            SaleWord.enabled = false;
             if (PlayData.saleType == 0)
             {
                 if (PlayData.CarNumber == 3)

@@ -152,10 +152,10 @@ public class GrassGuanQiaCT : BaseUILogic {
                 break;
         }
 		// Looks through the parent's children, so frames on all sibling cards are cleared,
-		// including locked ones.
+		// including locked ones; touching a locked card clears none.
 		foreach (Transform child in transform.parent.GetComponentsInChildren<Transform>())//所有卡片选择框取消
 		{
-			if (child.name.ToLower().Equals (XUAN_KUANG))
+			if (child.name.ToLower().Equals (XUAN_KUANG) && Lock.enabled == false)
 			{
 				child.GetComponent<GUITexture>().enabled = false;
 			}

@@ -51,7 +51,7 @@ public class LiuShaControl : MonoBehaviour
 	void OnCollisionEnter(Collision collision)
 	{
 		// The car is matched by the collider's own name or its parent's name.
-		if (collision.transform.parent.name.ToLower().Equals(CarData.CarName)||collision.transform.name.ToLower().Equals(CarData.CarName)
+		if ((collision.transform.parent != null && collision.transform.parent.name.ToLower().Equals(CarData.CarName))||collision.transform.name.ToLower().Equals(CarData.CarName)
 		    ||collision.transform.name.ToLower().Equals(CarData.CarName2))
 		{
 			if (!CarData.isFeiLun)
@@ -64,7 +64,7 @@ public class LiuShaControl : MonoBehaviour
 
 	void OnCollisionStay(Collision collision)
 	{
-		if (collision.transform.parent.name.ToLower().Equals(CarData.CarName)||collision.transform.name.ToLower().Equals(CarData.CarName)
+		if ((collision.transform.parent != null && collision.transform.parent.name.ToLower().Equals(CarData.CarName))||collision.transform.name.ToLower().Equals(CarData.CarName)
 		    ||collision.transform.name.ToLower().Equals(CarData.CarName2))
 		{
 			// Sinking continues only while time remains and the car has not flipped.
@@ -78,7 +78,7 @@ public class LiuShaControl : MonoBehaviour
 
 	void OnCollisionExit(Collision collision)
 	{
-		if (collision.transform.parent.name.ToLower().Equals(CarData.CarName)||collision.transform.name.ToLower().Equals(CarData.CarName)
+		if ((collision.transform.parent != null && collision.transform.parent.name.ToLower().Equals(CarData.CarName))||collision.transform.name.ToLower().Equals(CarData.CarName)
 		    ||collision.transform.name.ToLower().Equals(CarData.CarName2))
 		{
 			// Leaving restores the collider, but CountTime keeps the time already spent for the

@@ -144,16 +144,15 @@ public class PolarGuanQiaCT : BaseUILogic {
         }
         
         // Searching from the parent clears the frames of all sibling tiles, so at most one stays
-        // selected.
+        // selected; a locked tile clears none.
         foreach (Transform t in transform.parent.GetComponentsInChildren<Transform>())
         {
-            if (t.name.ToLower().Equals(XUAN_KUANG))
+            if (t.name.ToLower().Equals(XUAN_KUANG) && Lock.enabled == false)
             {
                 t.GetComponent<GUITexture>().enabled = false;
             }
         }
-        // A locked tile shows no frame and leaves GuanQiaNumber unchanged, even though all frames
-        // have already been cleared by this point.
+        // A locked tile shows no frame and leaves GuanQiaNumber and its frame unchanged.
         if (Lock.enabled == false)
         {
             (obj.transform.parent.GetComponent<PolarGuanQiaCT>().Kuang as GUITexture).enabled = true;

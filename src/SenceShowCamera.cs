@@ -313,8 +313,8 @@ public class SenceShowCamera : MonoBehaviour
 					if (inXuanGuan)
 					{
 						if (firstTouch.position.y >= Border * Screen.height
-						&& Input.mousePosition.y <= UpBorder * Screen.height
-						&& Input.mousePosition.x <= BorderX * Screen.width)
+						&& firstTouch.position.y <= UpBorder * Screen.height
+						&& firstTouch.position.x <= BorderX * Screen.width)
 						{
 							startPos = firstTouch.position;
 					

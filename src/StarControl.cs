@@ -131,7 +131,7 @@ public class StarControl : MonoBehaviour
 	void OnTriggerEnter (Collider collider)
 	{
 		//检测范围
-		if (collider.transform.parent.name.ToLower().Equals(CarData.CarName)
+		if ((collider.transform.parent != null && collider.transform.parent.name.ToLower().Equals(CarData.CarName))
 		 || collider.transform.name.ToLower().Equals(CarData.CarName)
 		 || collider.transform.name.ToLower().Equals(CarData.CarName2))
 		{

@@ -119,7 +119,7 @@ public class WheelController : MonoBehaviour {
             transform.eulerAngles = oldEulerAugles;
         }
         else {
-            mWheelCollider.brakeTorque = stopFriction;
+            mWheelCollider.brakeTorque = CarData.isLiuSha ? liushaFriction : stopFriction;
             setWheelRotate();
         }
 	}
@@ -141,7 +141,7 @@ public class WheelController : MonoBehaviour {
             qudong.startSize = 0.1f;
             qudong.startSpeed = 0.3f;
         }
-        if (Application.loadedLevel == 3) {
+        if (Application.loadedLevel == 3 && chentu != null) {
             chentu.startColor = new Color(255, 255, 255, 255);
             qudong.startColor = new Color(255, 255, 255, 255);
         }

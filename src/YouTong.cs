@@ -28,7 +28,7 @@ public class YouTong : MonoBehaviour {
 	{
 		// Only the car's rigidbody, compared in lowercase with CarName or CarName2, makes the
 		// barrel fall.
-		if (collision.rigidbody.name.ToLower().Equals (CarData.CarName) || collision.rigidbody.name.ToLower().Equals (CarData.CarName2)) {  //碰到了Car的车
+		if (collision.rigidbody != null && (collision.rigidbody.name.ToLower().Equals (CarData.CarName) || collision.rigidbody.name.ToLower().Equals (CarData.CarName2))) {  //碰到了Car的车
 
 						this.rigidbody.isKinematic = false;  //砖块设置为物理模式
 				}

@@ -44,7 +44,7 @@ public class ZhaDan : MonoBehaviour {
 	void OnTriggerEnter( Collider collider) {
 		// Hiding the mine and turning off its collider lets it fire only once; only CarReset turns
 		// both back on.
-		if (collider.transform.parent.name.ToLower().Equals (CarData.CarName) || collider.transform.name.ToLower().Equals (CarData.CarName) || collider.transform.name.ToLower().Equals (CarData.CarName2)) {  //碰到了Car的车
+		if ((collider.transform.parent != null && collider.transform.parent.name.ToLower().Equals (CarData.CarName)) || collider.transform.name.ToLower().Equals (CarData.CarName) || collider.transform.name.ToLower().Equals (CarData.CarName2)) {  //碰到了Car的车
 			
 			//碰撞器设置为关闭
 			ZhaDanCollider.enabled = false;

@@ -110,7 +110,7 @@ public class ZhuTiCT : MonoBehaviour
             }
             else if (touch.phase == TouchPhase.Began)
             {
-        		if (Input.mousePosition.y <= UpBorder*Screen.height)
+        		if (touch.position.y <= UpBorder*Screen.height)
                 {
                 	startPos = touch.position;
 					movePos = startPos;

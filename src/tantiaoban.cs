@@ -40,7 +40,7 @@ public class tantiaoban : MonoBehaviour {
 		
 		if (collision.contacts.Length >= 1) {
 			
-			if (collision.rigidbody.name.ToLower().Equals (CarData.CarName) || collision.transform.parent.name.ToLower().Equals (CarData.CarName)) {  //碰到了Car的车
+			if ((collision.rigidbody != null && collision.rigidbody.name.ToLower().Equals (CarData.CarName)) || (collision.transform.parent != null && collision.transform.parent.name.ToLower().Equals (CarData.CarName))) {  //碰到了Car的车
 				
 				
 				
@@ -92,7 +92,7 @@ public class tantiaoban : MonoBehaviour {
 		
 		if (collision.contacts.Length >= 1) {
 			
-			if (collision.rigidbody.name.ToLower().Equals (CarData.CarName) || collision.transform.parent.name.ToLower().Equals (CarData.CarName)) {  //碰到了Car的车
+			if ((collision.rigidbody != null && collision.rigidbody.name.ToLower().Equals (CarData.CarName)) || (collision.transform.parent != null && collision.transform.parent.name.ToLower().Equals (CarData.CarName))) {  //碰到了Car的车
 				
 				
 				// This schedules a new Invoke on every stay frame, so the flags keep being

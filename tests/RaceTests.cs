@@ -48,6 +48,12 @@ public class RaceTests
 		Assert.NotNull(Engine.Find("jiansudai").GetComponent<MeshCollider>());
 		Play.Do(Tutorial);
 		Assert.True(!CarData.isPause && !CarData.notMove && PlayData.isFirstPlay == 1);
+		// Issue 19: on the polar map (scene 3) a wheel with no dust system still loads its tuning.
+		Saved("");
+		foreach (WheelController w in CarPrefabs.Cars[1].GetComponentsInChildren<WheelController>()) w.chentu = null;
+		Play.Do(Go(1, 1));
+		string[] row = ((TextAsset)Resources.Load("CarData/army_truck")).text.Split(';')[0].Split(',');
+		Assert.Equal(new[] { float.Parse(row[6]) }, Car.GetComponentsInChildren<WheelCollider>().Select(w => w.forwardFriction.stiffness).Distinct());
 	}
 
 	// Issues 4 and 13: the car Control spawns takes top speed from its engine level's row of its data file,
@@ -145,9 +151,30 @@ public class RaceTests
 		Assert.Contains("loseui(clone)", s);
 		Assert.DoesNotContain("resultui", s);
 		Assert.Contains("loseui(clone)", Play.Do("tap restartground", "wait 1.2", "hit dingban", "wait 2", "show"));
-		Assert.Contains("loseui(clone)", Play.Do("tap restartground", "wait 1.2", "hit liusha", "wait 4", "show"));
+		// Issue 19: the quicksand brakes the wheels.
+		Play.Do("tap restartground", "wait 1.2", "hit liusha");
+		Assert.Equal(new[] { 50f }, Car.GetComponentsInChildren<WheelCollider>().Select(w => w.brakeTorque).Distinct());
+		Assert.Contains("loseui(clone)", Play.Do("wait 4", "show"));
 		Play.Do("tap restartground", "wait 1.2", "hit xuanya");
 		Assert.Null(Car);
+	}
+
+	// Issue 19: a rocket (no parent) touching the quicksand, a star or a bomb, or the barrel falling on a collider
+	// with no rigidbody, is no car and throws nothing.
+	[Fact]
+	public void R6_RocketsAndAFallingBarrelAreNoCar()
+	{
+		Saved("");
+		Play.Restart(new GameHost.Options { Width = 1024 }, Go(2, 2, "wait 6"));   // rockets fall on the war map of a large screen
+		GameObject rocket = Engine.AllObjects.Last(o => o.name == "rocket(Clone)");
+		string log = "";
+		Engine.Log = s => log += s;
+		foreach (string n in new[] { "liusha", "star", "zhadan" })
+			Engine.BeginContact(rocket, Engine.Find(n));
+		Engine.BeginContact(Engine.Find("youtong"), Engine.Find("jiansudai"));
+		Play.Do("wait 0.1");
+		Assert.DoesNotContain("Exception", log);
+		Assert.True(Engine.Find("star").GetComponent<Collider>().enabled && !CarData.isBaoZha && !CarData.isLiuSha);
 	}
 
 	[Fact]
