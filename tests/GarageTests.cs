@@ -2,10 +2,10 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Issue 8: the garage and shop jobs G1-G6, played through the host.
+// The garage and the shops, played through the host.
 public class GarageTests
 {
-	// G3's tutorial to its end (80 cash); leaves car 1's upgrade screen open.
+	// The garage tutorial to its end (80 cash); leaves car 1's upgrade screen open.
 	static readonly string[] Tutorial = { "tap startground", "tap garageground", "tap upgradeground",
 		"tap updirground", "tap startupground", "tap rewardground" };
 
@@ -16,7 +16,7 @@ public class GarageTests
 	}
 
 	[Fact]
-	public void G1_BrowseSelectAndLeave()
+	public void BrowseSelectAndLeave()
 	{
 		string s = AfterTutorial("tap return", "tap xuanlift", "show", "tap xuanright", "tap xuanright", "show", "tap return", "show");
 		Assert.Contains("selectedwords: LOCKED", s);
@@ -28,7 +28,7 @@ public class GarageTests
 	}
 
 	[Fact]
-	public void G2_BuyCarsWithCoinsAndCash()
+	public void BuyCarsWithCoinsAndCash()
 	{
 		string s = AfterTutorial("tap return", "tap xuanright", "tap selectedground", "show");
 		Assert.Contains("garageui(clone) storecoinui(clone)", s);
@@ -42,7 +42,7 @@ public class GarageTests
 	}
 
 	[Fact]
-	public void G3_TutorialStepsAndReward()
+	public void TutorialStepsAndReward()
 	{
 		string s = Play.Fresh("tap startground", "tap garageground", "tap xuanright", "key escape", "tap upgradeground",
 			"key escape", "tap rewardground", "tap updirground", "tap startupground", "tap rewardground", "show");
@@ -55,7 +55,7 @@ public class GarageTests
 	}
 
 	[Fact]
-	public void G4_UpgradePartsToMax()
+	public void UpgradePartsToMax()
 	{
 		string s = AfterTutorial("tap proceedground", "tap chilunground1", "tap proceedground", "tap proceedground", "tap proceedground", "show");
 		Assert.Contains("carupgradeui(clone) storemoneyui(clone)\n  coindisplay: 0\n  moneydisplay: 5", s);
@@ -71,7 +71,7 @@ public class GarageTests
 	}
 
 	[Fact]
-	public void G5_StoresBillUnpaidThenPaid()
+	public void StoresBillUnpaidThenPaid()
 	{
 		string s = AfterTutorial("tap return", "tap coinkuang", "tap coin1ground", "show");
 		Assert.Contains("coins 0, cash 80", s);
@@ -83,7 +83,7 @@ public class GarageTests
 	}
 
 	[Fact]
-	public void G6_SaleRotatesAndChargesSalePrice()
+	public void SaleRotatesAndChargesSalePrice()
 	{
 		string s = AfterTutorial("tap return", "tap return", "tap returnground", "tap doneground", "tap saleground", "show");
 		Assert.Contains("selectedwords: 300\n  selectedsalewords: ____ 150", s);
@@ -96,7 +96,7 @@ public class GarageTests
 		Play.Do("tap money1ground", "tap doneground", "tap selectedground");
 		Play.Restart();
 		Assert.Equal((360f, 1), (PlayData.myMoney, PlayData.myCarData[5].CarLocked));
-		// Issue 15: with both sale cars owned the badge hides with its button.
+		// With both sale cars owned the badge hides with its button.
 		PlayerPrefs.SetInt("CarLocked3", 1);
 		Assert.Contains("no such object: saleground", Play.Restart("tap saleground"));
 	}

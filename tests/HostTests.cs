@@ -2,7 +2,7 @@ using Xunit;
 
 public class HostTests
 {
-	// Issue 6: the README's example on a clean start.
+	// The README's example on a clean start.
 	[Fact]
 	public void ExampleShowsHomeWorldSelectAndGarage()
 	{

@@ -1,6 +1,6 @@
 using Xunit;
 
-// R8, R9: the lose screen and the level map, in desert level 1 after the driving tutorial.
+// The lose screen and the level map, in desert level 1 after the driving tutorial.
 public class LoseMapTests
 {
 	static readonly string[] Race = { "tap desertbody", "tap goground", "wait 3" };

@@ -2,13 +2,13 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Issue 7: the menu jobs M1-M10 of jobs.md, played through the host.
+// The menus, played through the host.
 public class MenuTests
 {
 	static bool On(string name) { return Engine.Find(name).guiTexture.enabled; }
 
 	[Fact]
-	public void M1_StartOpensHomeWithShowroomCarAndMusic()
+	public void StartOpensHomeWithShowroomCarAndMusic()
 	{
 		string s = Play.Fresh("show");
 		Assert.Contains("screens: shouyeui(clone)", s);
@@ -19,7 +19,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M2_HomeSaleCountdownMoreGamesAndBack()
+	public void HomeSaleCountdownMoreGamesAndBack()
 	{
 		Play.Fresh();
 		PlayData.startSaleTime = DateTime.Now.Ticks / 10000 - 3723000;   // 1:02:03 into the 24 h sale
@@ -36,7 +36,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M3_ExitPromptNoMoreGamesYes()
+	public void ExitPromptNoMoreGamesYes()
 	{
 		string s = Play.Fresh("key escape", "key escape", "tap nomoregameground", "tap nonoground", "show");
 		Assert.Contains("Platform.showMoreGame", s);
@@ -46,7 +46,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M4_SettingsStepBarsVolumeNotificationsSaved()
+	public void SettingsStepBarsVolumeNotificationsSaved()
 	{
 		string s = Play.Fresh("tap shezhiground", "tap musicadd", "tap musicadd", "tap soundsub", "tap soundsub",
 			"tap yesground", "show");
@@ -66,7 +66,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M5_CreditsAwardAppreciationOnce()
+	public void CreditsAwardAppreciationOnce()
 	{
 		string s = Play.Fresh("tap shezhiground", "tap creditsground", "tap creditsreturn", "show");
 		Assert.Contains("rewardwords: APPRECIATION", s);
@@ -76,7 +76,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M6_WheelFreeSpinPaidSpinTooLittleCash()
+	public void WheelFreeSpinPaidSpinTooLittleCash()
 	{
 		Play.Fresh();
 		PlayData.myMoney = 200;
@@ -106,7 +106,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M7_RewardPopupSeventhBadgeUnlocksCarZeroAndGarage()
+	public void RewardPopupSeventhBadgeUnlocksCarZeroAndGarage()
 	{
 		Play.Fresh();
 		PlayData.luckyDog = PlayData.luckyGod = PlayData.graduation = PlayData.challenger = PlayData.winterfall = PlayData.peace = 1;
@@ -119,7 +119,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M8_WorldSelectCarouselLocksAndReturn()
+	public void WorldSelectCarouselLocksAndReturn()
 	{
 		Play.Fresh();
 		PlayData.LevelLock[0] = 3;
@@ -137,7 +137,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M9_LevelPickerCardsSelectGoAndGarage()
+	public void LevelPickerCardsSelectGoAndGarage()
 	{
 		Play.Fresh();
 		PlayData.LevelLock[2] = 4;
@@ -158,7 +158,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M10_ShowroomOrbitStatsAndUpgradeShortcut()
+	public void ShowroomOrbitStatsAndUpgradeShortcut()
 	{
 		Play.Fresh();
 		PlayData.isFirstBuy = 1;

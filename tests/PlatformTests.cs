@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Issue 5: the platform stand-in's daily bonus, as the home screen asks for it (paid/unpaid billing: GarageTests.G5).
+// The platform stand-in's daily bonus, as the home screen asks for it (paid/unpaid billing: GarageTests.StoresBillUnpaidThenPaid).
 public class PlatformTests
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Issue 3: PlayData keeps the player's progress with PlayerPrefs.
+// PlayData keeps the player's progress with PlayerPrefs.
 public class PlayDataTests
 {
 	[Fact]

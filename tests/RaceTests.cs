@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issues 9 and 4: the race jobs R1–R7, R10, R11 through the host.
+// The races, played through the host.
 public class RaceTests
 {
 	static readonly string[] Tutorial = { "tap accground", "tap brakeground", "tap balancebackground", "tap mapground" };
@@ -36,7 +36,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void R1_LoadLevelWiresItAndTheFirstPlayTutorialHoldsTheCar()
+	public void LoadLevelWiresItAndTheFirstPlayTutorialHoldsTheCar()
 	{
 		string s = Play.Fresh(Go(0, 1, "show", "hold acc"));
 		Assert.Contains("scene: HuangMoSence", s);
@@ -48,7 +48,7 @@ public class RaceTests
 		Assert.NotNull(Engine.Find("jiansudai").GetComponent<MeshCollider>());
 		Play.Do(Tutorial);
 		Assert.True(!CarData.isPause && !CarData.notMove && PlayData.isFirstPlay == 1);
-		// Issue 19: on the polar map (scene 3) a wheel with no dust system still loads its tuning.
+		// On the polar map (scene 3) a wheel with no dust system still loads its tuning.
 		Saved("");
 		foreach (WheelController w in CarPrefabs.Cars[1].GetComponentsInChildren<WheelController>()) w.chentu = null;
 		Play.Do(Go(1, 1));
@@ -56,10 +56,10 @@ public class RaceTests
 		Assert.Equal(new[] { float.Parse(row[6]) }, Car.GetComponentsInChildren<WheelCollider>().Select(w => w.forwardFriction.stiffness).Distinct());
 	}
 
-	// Issues 4 and 13: the car Control spawns takes top speed from its engine level's row of its data file,
+	// The car Control spawns takes top speed from its engine level's row of its data file,
 	// the drive torques from its gears level's row and the pitch torque from its tyres level's row.
 	[Fact]
-	public void R2_HoldingTheButtonsSetsTheCarsTorquesAndRunsTheTimer()
+	public void HoldingTheButtonsSetsTheCarsTorquesAndRunsTheTimer()
 	{
 		Saved("YinQingLevel1\ti\t2\nChiLunLevel1\ti\t3\nLunTaiLevel1\ti\t4\n", Go(0, 2, "hold acc", "wait 1"));
 		string[][] rows = ((TextAsset)Resources.Load("CarData/army_truck")).text.Split(';').Select(r => r.Split(',')).ToArray();
@@ -78,7 +78,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void IssueFour_NoDriveWhileNotMove()
+	public void NoDriveWhileNotMove()
 	{
 		Saved("", Go(0, 2, "hold acc"));
 		CarData.notMove = true;
@@ -88,7 +88,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void R3_BackPausesAndThePauseMenuWorks()
+	public void BackPausesAndThePauseMenuWorks()
 	{
 		Saved("", Go(1, 1));
 		string s = Play.Do("key escape", "show", "hold acc");
@@ -102,7 +102,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void R4_ResetRespawnsTheCarAndPutsTheLevelBackAndEveryFourthAsksAnAd()
+	public void ResetRespawnsTheCarAndPutsTheLevelBackAndEveryFourthAsksAnAd()
 	{
 		Saved("", "key escape");   // closes the launch ad
 		Play.Do(Go(2, 2, "hold acc", "wait 1", "hit youtong", "hit star"));
@@ -118,7 +118,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void R5_StarsNitroAndCargoAreCounted()
+	public void StarsNitroAndCargoAreCounted()
 	{
 		Saved("", Go(0, 14, "hold acc", "hit star", "hit star", "hit star2", "hit nitro"));
 		Assert.Equal(2, CarData.StarCount);
@@ -134,7 +134,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void R6_HazardsBlowUpThrowPullAndTakeTheCar()
+	public void HazardsBlowUpThrowPullAndTakeTheCar()
 	{
 		Saved("", Go(3, 2, "hold acc"));
 		Rec rec = Car.AddComponent<Rec>();
@@ -151,7 +151,7 @@ public class RaceTests
 		Assert.Contains("loseui(clone)", s);
 		Assert.DoesNotContain("resultui", s);
 		Assert.Contains("loseui(clone)", Play.Do("tap restartground", "wait 1.2", "hit dingban", "wait 2", "show"));
-		// Issue 19: the quicksand brakes the wheels.
+		// The quicksand brakes the wheels.
 		Play.Do("tap restartground", "wait 1.2", "hit liusha");
 		Assert.Equal(new[] { 50f }, Car.GetComponentsInChildren<WheelCollider>().Select(w => w.brakeTorque).Distinct());
 		Assert.Contains("loseui(clone)", Play.Do("wait 4", "show"));
@@ -159,10 +159,10 @@ public class RaceTests
 		Assert.Null(Car);
 	}
 
-	// Issue 19: a rocket (no parent) touching the quicksand, a star or a bomb, or the barrel falling on a collider
+	// A rocket (no parent) touching the quicksand, a star or a bomb, or the barrel falling on a collider
 	// with no rigidbody, is no car and throws nothing.
 	[Fact]
-	public void R6_RocketsAndAFallingBarrelAreNoCar()
+	public void RocketsAndAFallingBarrelAreNoCar()
 	{
 		Saved("");
 		Play.Restart(new GameHost.Options { Width = 1024 }, Go(2, 2, "wait 6"));   // rockets fall on the war map of a large screen
@@ -178,7 +178,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void R7_FinishGradesPaysAndSavesProgress()
+	public void FinishGradesPaysAndSavesProgress()
 	{
 		Play.Fresh(Go(0, 1, Tutorial));
 		string s = Play.Do("hold acc", "wait 20", "hit finaldoor", "wait 3", "show");
@@ -195,7 +195,7 @@ public class RaceTests
 
 	// A first win of level 16 (once out of range in resultCount) unlocks nothing past 16 and Next opens the next world.
 	[Fact]
-	public void R7_Level16StarWinGoesOnToTheNextWorld()
+	public void Level16StarWinGoesOnToTheNextWorld()
 	{
 		string s = Saved("", Go(2, 16, "hit star3", "hit finaldoor", "wait 3", "show"));
 		Assert.Contains("finalcoin: 280", s);   // one star: copper
@@ -207,7 +207,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void R10_RatePromptBlocksTheResultUntilAnswered()
+	public void RatePromptBlocksTheResultUntilAnswered()
 	{
 		Play.Fresh(Go(0, 1, Tutorial));
 		Play.Do("hit finaldoor", "wait 3", "tap resultexitground");
@@ -217,14 +217,14 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void R11_TuningDoneReloadsTheLevelWithTheTypedValues()
+	public void TuningDoneReloadsTheLevelWithTheTypedValues()
 	{
 		Saved("");
 		Play.Restart(new GameHost.Options { Tuning = true }, Go(0, 3));
 		Play.Do("gui FrontTorque 999", "gui Mass 2500", "gui WheelFriction 3", "gui CarChoose 4", "gui Done", "hold acc", "wait 0.5");
 		Assert.True(CarData.F150_FRONT_TORQUE == 999 && CarData.LUHUWEISHI_MASS == 2500 && CarData.isTiaoZhengEnd);
 		Assert.Equal(3, PlayData.GuanQiaNumber);
-		// Issue 14: the typed car number is the car spawned, and its wheels keep the typed friction.
+		// The typed car number is the car spawned, and its wheels keep the typed friction.
 		Assert.Equal("f150(clone)", CarData.CarName);
 		Assert.Equal(new[] { 999f }, Torques);
 		Assert.Equal(2500, Car.rigidbody.mass);
