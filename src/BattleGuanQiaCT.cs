@@ -114,52 +114,52 @@ public class BattleGuanQiaCT : BaseUILogic
         switch (obj.sign)
         {
 
-            case 82:
+            case UiNumber.BATTLE_1:
                 tempNumber = 1;
                 break;
-            case 83:
+            case UiNumber.BATTLE_2:
                 tempNumber = 2;
                 break;
-            case 84:
+            case UiNumber.BATTLE_3:
                 tempNumber = 3;
                 break;
-            case 85:
+            case UiNumber.BATTLE_4:
                 tempNumber = 4;
                 break;
-            case 86:
+            case UiNumber.BATTLE_5:
                 tempNumber = 5;
                 break;
-            case 87:
+            case UiNumber.BATTLE_6:
                 tempNumber = 6;
                 break;
-            case 88:
+            case UiNumber.BATTLE_7:
                 tempNumber = 7;
                 break;
-            case 89:
+            case UiNumber.BATTLE_8:
                 tempNumber = 8;
                 break;
-            case 90:
+            case UiNumber.BATTLE_9:
                 tempNumber = 9;
                 break;
-            case 91:
+            case UiNumber.BATTLE_10:
                 tempNumber = 10;
                 break;
-            case 92:
+            case UiNumber.BATTLE_11:
                 tempNumber = 11;
                 break;
-            case 93:
+            case UiNumber.BATTLE_12:
                 tempNumber = 12;
                 break;
-            case 94:
+            case UiNumber.BATTLE_13:
                 tempNumber = 13;
                 break;
-            case 95:
+            case UiNumber.BATTLE_14:
                 tempNumber = 14;
                 break;
-            case 96:
+            case UiNumber.BATTLE_15:
                 tempNumber = 15;
                 break;
-            case 97:
+            case UiNumber.BATTLE_16:
                 tempNumber = 16;
                 break;
         }

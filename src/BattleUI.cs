@@ -38,21 +38,21 @@ public class BattleUI : BaseUILogic
             {
                 returnButton = tempforTransform.gameObject.AddComponent<ClickButton>();
                 // Signs 80, 81 and 136 must stay distinct from the stage signs 82 to 97.
-                returnButton.sign = 80;
+                returnButton.sign = UiNumber.BATTLE_RETURN;
                 commonButtonSet(returnButton);
             }
 
             if (tempforTransform.name.ToLower().Equals(GARAGE_GROUND))//车库
             {
                 garageButton = tempforTransform.gameObject.AddComponent<ClickButton>();
-                garageButton.sign = 81;
+                garageButton.sign = UiNumber.BATTLE_GARAGE;
                 commonButtonSet(garageButton);
             }
 
             if (tempforTransform.name.ToLower().Equals(GO_GROUND))//go
             {
                 goButton = tempforTransform.gameObject.AddComponent<ClickButton>();
-                goButton.sign = 136;
+                goButton.sign = UiNumber.BATTLE_GO;
                 commonButtonSet(goButton);
             }
 
@@ -82,7 +82,7 @@ public class BattleUI : BaseUILogic
         switch (obj.sign)
         {
 
-            case 80:
+            case UiNumber.BATTLE_RETURN:
                 //返回
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
@@ -90,14 +90,14 @@ public class BattleUI : BaseUILogic
                 }
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
-            case 81:
+            case UiNumber.BATTLE_GARAGE:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
                     obj.animation.Play(obj.pressAnimationStr);
                 }
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
-            case 136:
+            case UiNumber.BATTLE_GO:
                 //go
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
@@ -118,20 +118,20 @@ public class BattleUI : BaseUILogic
         switch (obj.sign)
         {
 
-            case 80:
+            case UiNumber.BATTLE_RETURN:
                 //返回
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
                 break;
-            case 81:
+            case UiNumber.BATTLE_GARAGE:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }                
                 break;
-            case 136:
+            case UiNumber.BATTLE_GO:
                 //go
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
@@ -151,7 +151,7 @@ public class BattleUI : BaseUILogic
         switch (obj.sign)
         {
 
-            case 80:
+            case UiNumber.BATTLE_RETURN:
                 //返回
                 show = Instantiate(UIshowCT.instance.ZhuTiUI) as GameObject;
                 if (GarageCar.instance)
@@ -160,7 +160,7 @@ public class BattleUI : BaseUILogic
                 }
                 Destroy(gameObject);
                 break;
-            case 81:
+            case UiNumber.BATTLE_GARAGE:
                 show = Instantiate(UIshowCT.instance.GarageUI) as GameObject;
                 SenceShowCamera.instance.zhutiGarage = false;
                 SenceShowCamera.instance.guanqiaGarage = true;
@@ -173,7 +173,7 @@ public class BattleUI : BaseUILogic
                 }
                 Destroy(gameObject);
                 break;            
-            case 136:
+            case UiNumber.BATTLE_GO:
                 //go
                 if (PlayData.LevelLock[2] > 0)
                 {

@@ -186,7 +186,7 @@ public class CarUpgradeUI : BaseUILogic
 			if( tran.name.ToLower().Equals( BIANSU1_GROUND ) )
 			{
 				biansuButton = tran.gameObject.AddComponent<ClickButton>();
-				biansuButton.sign = 14;
+				biansuButton.sign = UiNumber.CARUPGRADE_BIANSU;
 				commonButtonSet( biansuButton );
 				biansu1 = tran.gameObject.GetComponent<GUITexture>();
 			}
@@ -199,7 +199,7 @@ public class CarUpgradeUI : BaseUILogic
 			if( tran.name.ToLower().Equals( CHILUN1_GROUND ) )
 			{
 				chilunButton = tran.gameObject.AddComponent<ClickButton>();
-				chilunButton.sign = 15;
+				chilunButton.sign = UiNumber.CARUPGRADE_CHILUN;
 				commonButtonSet( chilunButton );
 				chilun1 = tran.gameObject.GetComponent<GUITexture>();
 			}
@@ -212,7 +212,7 @@ public class CarUpgradeUI : BaseUILogic
 			if( tran.name.ToLower().Equals( LUNTAI1_GROUND ) )
 			{
 				luntaiButton = tran.gameObject.AddComponent<ClickButton>();
-				luntaiButton.sign = 16;
+				luntaiButton.sign = UiNumber.CARUPGRADE_LUNTAI;
 				commonButtonSet( luntaiButton );
 				luntai1 = tran.gameObject.GetComponent<GUITexture>();
 			}
@@ -225,7 +225,7 @@ public class CarUpgradeUI : BaseUILogic
 			if( tran.name.ToLower().Equals( YINQING1_GROUND ) )
 			{
 				yinqingButton = tran.gameObject.AddComponent<ClickButton>();
-				yinqingButton.sign = 17;
+				yinqingButton.sign = UiNumber.CARUPGRADE_YINQING;
 				commonButtonSet( yinqingButton );
 				yinqing1 = tran.gameObject.GetComponent<GUITexture>();
 			}
@@ -238,7 +238,7 @@ public class CarUpgradeUI : BaseUILogic
 			if( tran.name.ToLower().Equals( COIN_GROUND ) )
 			{
 				coinButton = tran.gameObject.AddComponent<ClickButton>();
-				coinButton.sign = 18;
+				coinButton.sign = UiNumber.CARUPGRADE_COIN;
 				commonButtonSet( coinButton );
 			}
 			
@@ -253,21 +253,21 @@ public class CarUpgradeUI : BaseUILogic
 			if( tran.name.ToLower().Equals( FINISH_GROUND ) )
 			{
 				finishButton = tran.gameObject.AddComponent<ClickButton>();
-				finishButton.sign = 19;
+				finishButton.sign = UiNumber.CARUPGRADE_FINISH;
 				commonButtonSet( finishButton );
 			}
 			
 			if( tran.name.ToLower().Equals( GREAT_GROUND ) )
 			{
 				greatButton = tran.gameObject.AddComponent<ClickButton>();
-				greatButton.sign = 20;
+				greatButton.sign = UiNumber.CARUPGRADE_GREAT;
 				commonButtonSet( greatButton );
 			}
 			
 			if( tran.name.ToLower().Equals( MONEY_GROUND ) )
 			{
 				moneyButton = tran.gameObject.AddComponent<ClickButton>();
-				moneyButton.sign = 21;
+				moneyButton.sign = UiNumber.CARUPGRADE_MONEY;
 				commonButtonSet( moneyButton );
 			}
 			
@@ -279,7 +279,7 @@ public class CarUpgradeUI : BaseUILogic
 			if( tran.name.ToLower().Equals( PROCEED_GROUND ) )
 			{
 				proceedButton = tran.gameObject.AddComponent<ClickButton>();
-				proceedButton.sign = 22;
+				proceedButton.sign = UiNumber.CARUPGRADE_PROCEED;
 				commonButtonSet( proceedButton );
 			}
 			
@@ -288,7 +288,7 @@ public class CarUpgradeUI : BaseUILogic
 				returnButton = tran.gameObject.AddComponent<ClickButton>();
 				// 167 is the back button's sign. Tap, press and release all switch on these sign
 				// numbers, so each number here must match its case in those handlers.
-				returnButton.sign = 167;
+				returnButton.sign = UiNumber.CARUPGRADE_RETURN;
 				commonButtonSet( returnButton );
 			}
 			
@@ -444,31 +444,31 @@ public class CarUpgradeUI : BaseUILogic
 		
 		switch( obj.sign )
 		{
-		case 14:
+		case UiNumber.CARUPGRADE_BIANSU:
 			
 			Audio.instance.playSound( Audio.STATE_AUDIO_NAME.BUTTON_BGM );
 			
 			break;
 		
-		case 15:
+		case UiNumber.CARUPGRADE_CHILUN:
 			
 			Audio.instance.playSound( Audio.STATE_AUDIO_NAME.BUTTON_BGM );
 			
 			break;
 		
-		case 16:
+		case UiNumber.CARUPGRADE_LUNTAI:
 			
 			Audio.instance.playSound( Audio.STATE_AUDIO_NAME.BUTTON_BGM );
 			
 			break;
 		
-		case 17:
+		case UiNumber.CARUPGRADE_YINQING:
 			
 			Audio.instance.playSound( Audio.STATE_AUDIO_NAME.BUTTON_BGM );
 			
 			break;
 		
-		case 18:
+		case UiNumber.CARUPGRADE_COIN:
 			
 			// A press animation starts only when it is not already playing, so repeated presses do
 			// not restart it. The four part tiles (14 to 17) only play a sound.
@@ -480,7 +480,7 @@ public class CarUpgradeUI : BaseUILogic
 			Audio.instance.playSound( Audio.STATE_AUDIO_NAME.BUTTON_BGM );
 			break;
 		
-		case 19:
+		case UiNumber.CARUPGRADE_FINISH:
 			
 			if( !obj.animation.IsPlaying( obj.pressAnimationStr ) )
 			{
@@ -490,7 +490,7 @@ public class CarUpgradeUI : BaseUILogic
 			Audio.instance.playSound( Audio.STATE_AUDIO_NAME.BUTTON_BGM );
 			break;
 		
-		case 20:
+		case UiNumber.CARUPGRADE_GREAT:
 			
 			if( !obj.animation.IsPlaying( obj.pressAnimationStr ) )
 			{
@@ -500,7 +500,7 @@ public class CarUpgradeUI : BaseUILogic
 			Audio.instance.playSound( Audio.STATE_AUDIO_NAME.BUTTON_BGM );
 			break;
 		
-		case 21:
+		case UiNumber.CARUPGRADE_MONEY:
 			
 			if( !obj.animation.IsPlaying( obj.pressAnimationStr ) )
 			{
@@ -510,7 +510,7 @@ public class CarUpgradeUI : BaseUILogic
 			Audio.instance.playSound( Audio.STATE_AUDIO_NAME.BUTTON_BGM );
 			break;
 		
-		case 22:
+		case UiNumber.CARUPGRADE_PROCEED:
 			
 			if( !obj.animation.IsPlaying( obj.pressAnimationStr ) )
 			{
@@ -520,7 +520,7 @@ public class CarUpgradeUI : BaseUILogic
 			Audio.instance.playSound( Audio.STATE_AUDIO_NAME.BUTTON_BGM );
 			break;
 		
-		case 167:
+		case UiNumber.CARUPGRADE_RETURN:
 			
 			if( !obj.animation.IsPlaying( obj.pressAnimationStr ) )
 			{
@@ -542,23 +542,23 @@ public class CarUpgradeUI : BaseUILogic
 	{
 		switch( obj.sign )
 		{
-		case 14:
+		case UiNumber.CARUPGRADE_BIANSU:
 		
 			break;
 		
-		case 15:
+		case UiNumber.CARUPGRADE_CHILUN:
 		
 			break;
 		
-		case 16:
+		case UiNumber.CARUPGRADE_LUNTAI:
 		
 			break;
 		
-		case 17:
+		case UiNumber.CARUPGRADE_YINQING:
 		
 			break;
 		
-		case 18:
+		case UiNumber.CARUPGRADE_COIN:
 		
 			if( !obj.animation.IsPlaying( obj.unPressAnimationStr ) )
 			{
@@ -567,7 +567,7 @@ public class CarUpgradeUI : BaseUILogic
 			
 			break;
 		
-		case 19:
+		case UiNumber.CARUPGRADE_FINISH:
 		
 			if( !obj.animation.IsPlaying( obj.unPressAnimationStr ) )
 			{
@@ -576,7 +576,7 @@ public class CarUpgradeUI : BaseUILogic
 			
 			break;
 		
-		case 20:
+		case UiNumber.CARUPGRADE_GREAT:
 		
 			if( !obj.animation.IsPlaying( obj.unPressAnimationStr ) )
 			{
@@ -585,7 +585,7 @@ public class CarUpgradeUI : BaseUILogic
 			
 			break;
 		
-		case 21:
+		case UiNumber.CARUPGRADE_MONEY:
 		
 			if( !obj.animation.IsPlaying( obj.unPressAnimationStr ) )
 			{
@@ -594,7 +594,7 @@ public class CarUpgradeUI : BaseUILogic
 			
 			break;
 		
-		case 22:
+		case UiNumber.CARUPGRADE_PROCEED:
 		
 			if( !obj.animation.IsPlaying( obj.unPressAnimationStr ) )
 			{
@@ -603,7 +603,7 @@ public class CarUpgradeUI : BaseUILogic
 			
 			break;
 		
-		case 167:
+		case UiNumber.CARUPGRADE_RETURN:
 		
 			if( !obj.animation.IsPlaying( obj.unPressAnimationStr ) )
 			{
@@ -622,7 +622,7 @@ public class CarUpgradeUI : BaseUILogic
 	{
 		switch( obj.sign )
 		{
-		case 14:
+		case UiNumber.CARUPGRADE_BIANSU:
 			
 			BianSuClick();
 			
@@ -632,7 +632,7 @@ public class CarUpgradeUI : BaseUILogic
 			
 			break;
 		
-		case 15:
+		case UiNumber.CARUPGRADE_CHILUN:
 			
 			ChiLunClick();
 			
@@ -640,7 +640,7 @@ public class CarUpgradeUI : BaseUILogic
 			
 			break;
 		
-		case 16:
+		case UiNumber.CARUPGRADE_LUNTAI:
 			
 			LunTaiClick();
 			
@@ -648,7 +648,7 @@ public class CarUpgradeUI : BaseUILogic
 			
 			break;
 		
-		case 17:
+		case UiNumber.CARUPGRADE_YINQING:
 			
 			YinQingClick();
 			
@@ -656,17 +656,17 @@ public class CarUpgradeUI : BaseUILogic
 			
 			break;
 		
-		case 18:
+		case UiNumber.CARUPGRADE_COIN:
 			
 			GameObject coin = Instantiate( UIshowCT.instance.StoreCoinUI ) as GameObject;
 			
 			break;
 		
-		case 19:
+		case UiNumber.CARUPGRADE_FINISH:
 			
 			break;
 		
-		case 20:
+		case UiNumber.CARUPGRADE_GREAT:
 			
 			// The great button and the back button, as well as any drag or Escape, all rebuild the
 			// garage screen and then destroy this one.
@@ -676,13 +676,13 @@ public class CarUpgradeUI : BaseUILogic
 			
 			break;
 		
-		case 21:
+		case UiNumber.CARUPGRADE_MONEY:
 			
 			GameObject money = Instantiate( UIshowCT.instance.StoreMoneyUI ) as GameObject;
 			
 			break;
 		
-		case 22:
+		case UiNumber.CARUPGRADE_PROCEED:
 			
 			// The purchase branches below are independent ifs, not else-ifs; they rely on the
 			// click handlers and UpdateMessage keeping at most one of the four selection flags
@@ -774,7 +774,7 @@ public class CarUpgradeUI : BaseUILogic
 			
 			break;
 		
-		case 167:
+		case UiNumber.CARUPGRADE_RETURN:
 			
 			db = Instantiate( UIshowCT.instance.GarageUI ) as GameObject;
 		

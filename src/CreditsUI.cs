@@ -26,7 +26,7 @@ public class CreditsUI : BaseUILogic
                 {
                     child.gameObject.AddComponent<PauseAnimationPlay>();
                     returnButton = child.gameObject.AddComponent<ClickButton>();
-                    returnButton.sign = 134;
+                    returnButton.sign = UiNumber.CREDITS_RETURN;
                     commonButtonSet(returnButton);
                 }
 
@@ -60,7 +60,7 @@ public class CreditsUI : BaseUILogic
         int sign = obj.sign;
         switch (sign)
         {
-            case 134:
+            case UiNumber.CREDITS_RETURN:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
                     obj.animation.Play(obj.pressAnimationStr);
@@ -81,7 +81,7 @@ public class CreditsUI : BaseUILogic
         int sign = obj.sign;
         switch (sign)
         {
-            case 134:
+            case UiNumber.CREDITS_RETURN:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
             {
                 obj.animation.Play(obj.unPressAnimationStr);
@@ -99,7 +99,7 @@ public class CreditsUI : BaseUILogic
         int sign = obj.sign;
         switch (sign)
         {
-            case 134:
+            case UiNumber.CREDITS_RETURN:
                 if(ShouYeUI.instance)
                 {
                     ShouYeUI.instance.canTouch = false;

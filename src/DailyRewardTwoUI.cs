@@ -27,13 +27,13 @@ public class DailyRewardTwoUI : BaseUILogic
             if (child.name.ToLower().Equals(GARAGE_GROUND))
             {
                 garageButton = child.gameObject.AddComponent<ClickButton>();
-                garageButton.sign = 23;
+                garageButton.sign = UiNumber.REWARDTWO_GARAGE;
                 commonButtonSet(garageButton);
             }
             if (child.name.ToLower().Equals(LATER_GROUND))
             {
                 laterButton = child.gameObject.AddComponent<ClickButton>();
-                laterButton.sign = 24;
+                laterButton.sign = UiNumber.REWARDTWO_LATER;
                 commonButtonSet(laterButton);
             }
             if (child.name.ToLower().Equals(REWARD_WORD))
@@ -83,9 +83,9 @@ public class DailyRewardTwoUI : BaseUILogic
     {
         switch (obj.sign)
         {
-            case 23:
+            case UiNumber.REWARDTWO_GARAGE:
                 break;
-            case 24:
+            case UiNumber.REWARDTWO_LATER:
                 break;
         }
         Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
@@ -96,9 +96,9 @@ public class DailyRewardTwoUI : BaseUILogic
     {
         switch (obj.sign)
         {
-            case 23:
+            case UiNumber.REWARDTWO_GARAGE:
                 break;
-            case 24:
+            case UiNumber.REWARDTWO_LATER:
                 break;
         }
     }
@@ -107,7 +107,7 @@ public class DailyRewardTwoUI : BaseUILogic
     {
         switch (obj.sign)
         {
-            case 23:
+            case UiNumber.REWARDTWO_GARAGE:
                 // Scene 0 is the menu: open the garage in place. Any other scene is a race, so it
                 // returns through the Loading scene instead.
                 if (Application.loadedLevel == 0)
@@ -175,7 +175,7 @@ public class DailyRewardTwoUI : BaseUILogic
                     }
                 }
                 break;
-            case 24:
+            case UiNumber.REWARDTWO_LATER:
                 if (ShouYeUI.instance)
                 {
                     ShouYeUI.instance.canTouch = false;

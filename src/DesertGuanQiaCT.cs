@@ -94,55 +94,55 @@ public class DesertGuanQiaCT : BaseUILogic {
         // previous tempNumber.
         switch (obj.sign)
         {
-            case 64:
+            case UiNumber.DESERT_1:
                 tempNumber = 1;
                 break;
-            case 65:
+            case UiNumber.DESERT_2:
                 tempNumber = 2;
                 break;
-            case 66:
+            case UiNumber.DESERT_3:
                 tempNumber = 3;
                 break;
-            case 67:
+            case UiNumber.DESERT_4:
                 tempNumber = 4;
                 break;
 
-            case 68:
+            case UiNumber.DESERT_5:
                 tempNumber = 5;
                 break;
-            case 69:
+            case UiNumber.DESERT_6:
                 tempNumber = 6;
                 break;
-            case 70:
+            case UiNumber.DESERT_7:
                 tempNumber = 7;
                 break;    
-            case 71:
+            case UiNumber.DESERT_8:
                 tempNumber = 8;
                 break;
 
-            case 72:
+            case UiNumber.DESERT_9:
                 tempNumber = 9;
                 break;
-            case 73:
+            case UiNumber.DESERT_10:
                 tempNumber = 10;
                 break;
-            case 74:
+            case UiNumber.DESERT_11:
                 tempNumber = 11;
                 break;
-            case 75:
+            case UiNumber.DESERT_12:
                 tempNumber = 12;
                 break;
 
-            case 76:
+            case UiNumber.DESERT_13:
                 tempNumber = 13;
                 break;
-            case 77:
+            case UiNumber.DESERT_14:
                 tempNumber = 14;
                 break;
-            case 78:
+            case UiNumber.DESERT_15:
                 tempNumber = 15;
                 break;
-            case 79:
+            case UiNumber.DESERT_16:
                 tempNumber = 16;
                 break;
         }        

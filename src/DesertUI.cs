@@ -31,19 +31,19 @@ public class DesertUI : BaseUILogic {
             if (child.name.ToLower().Equals(RETURN_GROUND))
             {
                 returnButton = child.gameObject.AddComponent<ClickButton>();
-                returnButton.sign = 62;
+                returnButton.sign = UiNumber.DESERT_RETURN;
                 commonButtonSet(returnButton);
             }
 			if (child.name.ToLower().Equals(GARAGE_GROUND))
             {
                 garageButton = child.gameObject.AddComponent<ClickButton>();
-                garageButton.sign = 63;
+                garageButton.sign = UiNumber.DESERT_GARAGE;
                 commonButtonSet(garageButton);
             }
             if (child.name.ToLower().Equals(GO_GROUND))
             {
                 goButton = child.gameObject.AddComponent<ClickButton>();
-                goButton.sign = 135;
+                goButton.sign = UiNumber.DESERT_GO;
                 commonButtonSet(goButton);
             }
            if (child.name.ToLower().Equals(DISPLAY_GROUND))
@@ -64,21 +64,21 @@ public class DesertUI : BaseUILogic {
         int sign = obj.sign;
         switch (sign)
         {
-            case 62:
+            case UiNumber.DESERT_RETURN:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
                     obj.animation.Play(obj.pressAnimationStr);
                 }
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
-			case 63:
+			case UiNumber.DESERT_GARAGE:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
                     obj.animation.Play(obj.pressAnimationStr);
                 }
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
-            case 135:
+            case UiNumber.DESERT_GO:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
                     obj.animation.Play(obj.pressAnimationStr);
@@ -94,21 +94,21 @@ public class DesertUI : BaseUILogic {
         int sign = obj.sign;
         switch (sign)
         {
-            case 62:
+            case UiNumber.DESERT_RETURN:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
 
                 break;
-			case 63:
+			case UiNumber.DESERT_GARAGE:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
 
                 break;
-            case 135:
+            case UiNumber.DESERT_GO:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
@@ -123,7 +123,7 @@ public class DesertUI : BaseUILogic {
         int sign = obj.sign;
         switch (sign)
         {
-            case 62:
+            case UiNumber.DESERT_RETURN:
                 // Returns to the theme screen. The garage preview car is removed so it doesn't
                 // remain in the scene.
                 GameObject _terrainUI = Instantiate(UIshowCT.instance.ZhuTiUI) as GameObject;
@@ -133,7 +133,7 @@ public class DesertUI : BaseUILogic {
                 }
                 Destroy(this.gameObject);
                 break;
-			case 63:
+			case UiNumber.DESERT_GARAGE:
                 GameObject _GarageUI = Instantiate(UIshowCT.instance.GarageUI) as GameObject;
                 // Marks the garage as opened from the level picker of scene 1, so leaving it comes
                 // back here instead of to the theme screen.
@@ -146,7 +146,7 @@ public class DesertUI : BaseUILogic {
                 }
                 Destroy(this.gameObject);
                 break;
-            case 135:
+            case UiNumber.DESERT_GO:
                 // Starts only if at least one desert level is unlocked; GuanQiaNumber, set by the
                 // picker, decides which level runs.
                 if (PlayData.LevelLock[0] > 0)

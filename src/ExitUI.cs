@@ -44,32 +44,32 @@ public class ExitUI : BaseUILogic {
 			}
 			if (T.name.ToLower().Equals(YES_GROUND)) {
 				showYesButton = T.gameObject.AddComponent<ClickButton> ();
-				showYesButton.sign = 171;
+				showYesButton.sign = UiNumber.EXIT_YES;
 				commonButtonSet(showYesButton);
 			}
 			if (T.name.ToLower().Equals(NO_GROUND)) {
 				showNoButton = T.gameObject.AddComponent<ClickButton> ();
-				showNoButton.sign = 170;
+				showNoButton.sign = UiNumber.EXIT_NO;
 				commonButtonSet(showNoButton);
 			}
 			if (T.name.ToLower().Equals(MORE_GROUND)) {
 				showMoreButton = T.gameObject.AddComponent<ClickButton> ();
-				showMoreButton.sign = 172;
+				showMoreButton.sign = UiNumber.EXIT_MORE;
 				commonButtonSet(showMoreButton);
 			}
 			if (T.name.ToLower().Equals(NO_YES_GROUND)) {
 				noShowYesButton = T.gameObject.AddComponent<ClickButton> ();
-				noShowYesButton.sign = 174;
+				noShowYesButton.sign = UiNumber.EXIT_NO_YES;
 				commonButtonSet(noShowYesButton);
 			}
 			if (T.name.ToLower().Equals(NO_NO_GROUND)) {
 				noShowNoButton = T.gameObject.AddComponent<ClickButton> ();
-				noShowNoButton.sign = 173;
+				noShowNoButton.sign = UiNumber.EXIT_NO_NO;
 				commonButtonSet(noShowNoButton);
 			}
 			if (T.name.ToLower().Equals(NO_MORE_GROUND)) {
 				noShowMoreButton = T.gameObject.AddComponent<ClickButton> ();
-				noShowMoreButton.sign = 175;
+				noShowMoreButton.sign = UiNumber.EXIT_NO_MORE;
 				commonButtonSet(noShowMoreButton);
 			}
 		}
@@ -84,34 +84,34 @@ public class ExitUI : BaseUILogic {
 	public override bool commonTouchButton (BaseButton obj)
 	{
 		switch (obj.sign) {
-		case 171:
+		case UiNumber.EXIT_YES:
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 			break;
-		case 170:
+		case UiNumber.EXIT_NO:
 			if(!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
 				obj.animation.Play(obj.pressAnimationStr);
 			}
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 			break;
-		case 172:
+		case UiNumber.EXIT_MORE:
 			if(!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
 				obj.animation.Play(obj.pressAnimationStr);
 			}
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 			break;
-		case 174:
+		case UiNumber.EXIT_NO_YES:
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 			break;
-		case 173:
+		case UiNumber.EXIT_NO_NO:
 			if(!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
 				obj.animation.Play(obj.pressAnimationStr);
 			}
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 			break;
-		case 175:
+		case UiNumber.EXIT_NO_MORE:
 			if(!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
 				obj.animation.Play(obj.pressAnimationStr);
@@ -127,29 +127,29 @@ public class ExitUI : BaseUILogic {
 	public override void commonLeaveButton (BaseButton obj)
 	{
 		switch (obj.sign) {
-		case 171:
+		case UiNumber.EXIT_YES:
 			break;
-		case 170:
+		case UiNumber.EXIT_NO:
 			if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
 			}
 			break;
-		case 172:
+		case UiNumber.EXIT_MORE:
 			if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
 			}
 			break;
-		case 174:
+		case UiNumber.EXIT_NO_YES:
 			break;
-		case 173:
+		case UiNumber.EXIT_NO_NO:
 			if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
 			}
 			break;
-		case 175:
+		case UiNumber.EXIT_NO_MORE:
 			if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
@@ -165,29 +165,29 @@ public class ExitUI : BaseUILogic {
 		switch (obj.sign) {
 		// Signs 170 to 172 are the buttons in the screen view layout and 173 to 175 the buttons in
 		// the plain layout; yes quits, no closes the prompt, more opens more games.
-		case 171:
+		case UiNumber.EXIT_YES:
 			isShow = false;
 			Platform.closeScreenView();
 			Application.Quit();
 			break;
-		case 170:
+		case UiNumber.EXIT_NO:
 			Platform.closeScreenView();
 			// Home screen touches are switched off when the prompt closes.
 			ShouYeUI.instance.canTouch = false;
 			Destroy(gameObject);
 			break;
-		case 172:
+		case UiNumber.EXIT_MORE:
 			Platform.showMoreGame();
 			break;
-		case 174:
+		case UiNumber.EXIT_NO_YES:
 			isShow = false;
 			Application.Quit();
 			break;
-		case 173:
+		case UiNumber.EXIT_NO_NO:
 			ShouYeUI.instance.canTouch = false;
 			Destroy(gameObject);
 			break;
-		case 175:
+		case UiNumber.EXIT_NO_MORE:
 			Platform.showMoreGame();
 			break;
 		default:

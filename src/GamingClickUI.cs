@@ -71,37 +71,37 @@ public class GamingClickUI : BaseUILogic {
 		foreach (Transform T in GetComponentsInChildren<Transform>()) {
 			if (T.name.ToLower().Equals(ACC)) {
 				accButton = T.gameObject.AddComponent<ClickButton> ();
-				accButton.sign =00;
+				accButton.sign =UiNumber.PLAY_GAME_UI_ACC;
 				commonButtonSet(accButton);
 			}
 			if (T.name.ToLower().Equals(BACK)) {
 				backButton = T.gameObject.AddComponent<ClickButton> ();
-				backButton.sign =01;
+				backButton.sign =UiNumber.PLAY_GAME_UI_BACK;
 				commonButtonSet(backButton);
 			}
 			if (T.name.ToLower().Equals(PITCH_UP)) {
 				pitchUpButton = T.gameObject.AddComponent<ClickButton> ();
-				pitchUpButton.sign =03;
+				pitchUpButton.sign =UiNumber.PLAY_GAME_UI_PITCHUP;
 				commonButtonSet(pitchUpButton);
 			}
 			if (T.name.ToLower().Equals(PITCH_DOWN)) {
 				pitchDownButton = T.gameObject.AddComponent<ClickButton> ();
-				pitchDownButton.sign =02;
+				pitchDownButton.sign =UiNumber.PLAY_GAME_UI_PITCHDOWN;
 				commonButtonSet(pitchDownButton);
 			}
 			if (T.name.ToLower().Equals(RESET)) {
 				resetButton = T.gameObject.AddComponent<ClickButton> ();
-				resetButton.sign =04;
+				resetButton.sign =UiNumber.PLAY_GAME_UI_RESET;
 				commonButtonSet(resetButton);
 			}
 			if (T.name.ToLower().Equals(STOP)) {
 				stopButton = T.gameObject.AddComponent<ClickButton> ();
-				stopButton.sign =05;
+				stopButton.sign =UiNumber.PLAY_GAME_UI_STOP;
 				commonButtonSet(stopButton);
 			}
 			if (T.name.ToLower().Equals(MAP)) {
 				mapButton = T.gameObject.AddComponent<ClickButton> ();
-				mapButton.sign =153;
+				mapButton.sign =UiNumber.PLAY_GAME_UI_MAP;
 				commonButtonSet(mapButton);
 			}
 			if (T.name.ToLower().Equals(DISPLAY)){
@@ -160,43 +160,43 @@ public class GamingClickUI : BaseUILogic {
 		switch (obj.sign) {
 		// Pressing drive or reverse clears both end flags and marks the run as started, which
 		// starts the timer.
-		case 00:
+		case UiNumber.PLAY_GAME_UI_ACC:
 			CarData.isAcc = true;
 			CarData.isEndAcc = false;
 			CarData.isEndBack = false;
 			obj.gameObject.guiTexture.color=c;
 			CarData.isStart = true;
 			break;
-		case 01:
+		case UiNumber.PLAY_GAME_UI_BACK:
 			CarData.isBack = true;
 			CarData.isEndBack = false;
 			CarData.isEndAcc = false;
 			obj.gameObject.guiTexture.color=c;
 			CarData.isStart = true;
 			break;
-		case 03:
+		case UiNumber.PLAY_GAME_UI_PITCHUP:
 			CarData.isPitchUp = true;
 			obj.gameObject.guiTexture.color=c;
 			CarData.isStart = true;
 			break;
-		case 02:
+		case UiNumber.PLAY_GAME_UI_PITCHDOWN:
 			CarData.isPitchDown = true;
 			obj.gameObject.guiTexture.color=c;
 			CarData.isStart = true;
 			break;
-		case 04:
+		case UiNumber.PLAY_GAME_UI_RESET:
 			if(!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
 				obj.animation.Play(obj.pressAnimationStr);
 			}
 			break;
-		case 05:
+		case UiNumber.PLAY_GAME_UI_STOP:
 			if(!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
 				obj.animation.Play(obj.pressAnimationStr);
 			}
 			break;
-		case 153:
+		case UiNumber.PLAY_GAME_UI_MAP:
 			if(!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
 				obj.animation.Play(obj.pressAnimationStr);
@@ -214,37 +214,37 @@ public class GamingClickUI : BaseUILogic {
 		// Releasing a button dims it to 0.25 alpha against 0.5 while it is held.
 		c.a=0.25f;
 		switch (obj.sign) {
-		case 00:
+		case UiNumber.PLAY_GAME_UI_ACC:
 			obj.gameObject.guiTexture.color=c;
 			CarData.isAcc = false;
 			CarData.isEndAcc = true;
 			break;
-		case 01:
+		case UiNumber.PLAY_GAME_UI_BACK:
 			obj.gameObject.guiTexture.color=c;
 			CarData.isBack = false;
 			CarData.isEndBack = true;
 			break;
-		case 03:
+		case UiNumber.PLAY_GAME_UI_PITCHUP:
 			obj.gameObject.guiTexture.color=c;
 			CarData.isPitchUp = false;
 			break;
-		case 02:
+		case UiNumber.PLAY_GAME_UI_PITCHDOWN:
 			obj.gameObject.guiTexture.color=c;
 			CarData.isPitchDown = false;
 			break;
-		case 04:
+		case UiNumber.PLAY_GAME_UI_RESET:
 			if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
 			}
 			break;
-		case 05:
+		case UiNumber.PLAY_GAME_UI_STOP:
 			if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
 			}
 			break;
-		case 153:
+		case UiNumber.PLAY_GAME_UI_MAP:
 			if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
@@ -258,15 +258,15 @@ public class GamingClickUI : BaseUILogic {
 	public override void commonTapButton (BaseButton obj)
 	{
 		switch (obj.sign) {
-		case 00:
+		case UiNumber.PLAY_GAME_UI_ACC:
 			break;
-		case 01:
+		case UiNumber.PLAY_GAME_UI_BACK:
 			break;
-		case 03:
+		case UiNumber.PLAY_GAME_UI_PITCHUP:
 			break;
-		case 02:
+		case UiNumber.PLAY_GAME_UI_PITCHDOWN:
 			break;
-		case 04:
+		case UiNumber.PLAY_GAME_UI_RESET:
 			    // After a number of resets the counter wraps back to resetTime and a full screen
 			    // view is shown, unless one is already showing.
 			    PlayData.showAdTime--;
@@ -278,12 +278,12 @@ public class GamingClickUI : BaseUILogic {
 			    }
 			CarData.CarReset = true;
 			break;
-		case 05:
+		case UiNumber.PLAY_GAME_UI_STOP:
 			CarData.isPause = true;
 			GamingPauseUI.instance.gameObject.SetActiveRecursively(true);
 			Platform.showFreatureView(ViewType.PAUSE_SmallView);
 			break;
-		case 153:
+		case UiNumber.PLAY_GAME_UI_MAP:
                 // levelMap is indexed from 0, so level n is entry n-1; a level of 0 would read
                 // index -1.
                 int currentLevel = (Application.loadedLevel - ApplicationLevel.SENCE_BASE) * 16 + PlayData.GuanQiaNumber;

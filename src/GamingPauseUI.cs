@@ -37,28 +37,28 @@ public class GamingPauseUI : BaseUILogic
             {
                 childTransform.gameObject.AddComponent<PauseAnimationPlay>();
                 this.exitButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.exitButton.sign = 6;
+                this.exitButton.sign = UiNumber.PLAY_GAME_UI_EXIT_GROUND;
                 this.commonButtonSet(this.exitButton);
             }
             if (childTransform.name.ToLower().Equals(RESTART_GROUND))
             {
                 childTransform.gameObject.AddComponent<PauseAnimationPlay>();
                 this.restartButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.restartButton.sign = 7;
+                this.restartButton.sign = UiNumber.PLAY_GAME_UI_RESTART_GROUND;
                 this.commonButtonSet(this.restartButton);
             }
             if (childTransform.name.ToLower().Equals(RESUME_GROUND))
             {
                 childTransform.gameObject.AddComponent<PauseAnimationPlay>();
                 this.resumeButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.resumeButton.sign = 8;
+                this.resumeButton.sign = UiNumber.PLAY_GAME_UI_RESUME_GROUND;
                 this.commonButtonSet(this.resumeButton);
             }
             if (childTransform.name.ToLower().Equals(SHEZHI_GROUND))
             {
                 childTransform.gameObject.AddComponent<PauseAnimationPlay>();
                 this.shezhiButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.shezhiButton.sign = 9;
+                this.shezhiButton.sign = UiNumber.PLAY_GAME_UI_SHEZHI;
                 this.commonButtonSet(this.shezhiButton);
             }
         }
@@ -86,7 +86,7 @@ public class GamingPauseUI : BaseUILogic
         }
         switch (obj.sign)
         {
-            case 6:
+            case UiNumber.PLAY_GAME_UI_EXIT_GROUND:
                 // The press animation is started only if it is not already running, so repeated
                 // touches do not restart it.
                 if (!obj.gameObject.GetComponent<PauseAnimationPlay>().isPlayAnimation(obj.pressAnimationStr))
@@ -95,21 +95,21 @@ public class GamingPauseUI : BaseUILogic
                 }
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
-            case 7:
+            case UiNumber.PLAY_GAME_UI_RESTART_GROUND:
                 if (!obj.gameObject.GetComponent<PauseAnimationPlay>().isPlayAnimation(obj.pressAnimationStr))
                 {
                     obj.gameObject.GetComponent<PauseAnimationPlay>().playAniamtion(obj.pressAnimationStr);
                 }
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
-            case 8:
+            case UiNumber.PLAY_GAME_UI_RESUME_GROUND:
                 if (!obj.gameObject.GetComponent<PauseAnimationPlay>().isPlayAnimation(obj.pressAnimationStr))
                 {
                     obj.gameObject.GetComponent<PauseAnimationPlay>().playAniamtion(obj.pressAnimationStr);
                 }
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
-            case 9:
+            case UiNumber.PLAY_GAME_UI_SHEZHI:
                 if (!obj.gameObject.GetComponent<PauseAnimationPlay>().isPlayAnimation(obj.pressAnimationStr))
                 {
                     obj.gameObject.GetComponent<PauseAnimationPlay>().playAniamtion(obj.pressAnimationStr);
@@ -123,16 +123,16 @@ public class GamingPauseUI : BaseUILogic
     {
         switch (obj.sign)
         {
-            case 6:
+            case UiNumber.PLAY_GAME_UI_EXIT_GROUND:
                 obj.gameObject.GetComponent<PauseAnimationPlay>().playAniamtion(obj.unPressAnimationStr);
                 break;
-            case 7:
+            case UiNumber.PLAY_GAME_UI_RESTART_GROUND:
                 obj.gameObject.GetComponent<PauseAnimationPlay>().playAniamtion(obj.unPressAnimationStr);
                 break;
-            case 8:
+            case UiNumber.PLAY_GAME_UI_RESUME_GROUND:
                  obj.gameObject.GetComponent<PauseAnimationPlay>().playAniamtion(obj.unPressAnimationStr);
                 break;
-            case 9:
+            case UiNumber.PLAY_GAME_UI_SHEZHI:
               obj.gameObject.GetComponent<PauseAnimationPlay>().playAniamtion(obj.unPressAnimationStr);
                 break;
         }
@@ -144,7 +144,7 @@ public class GamingPauseUI : BaseUILogic
     {
         switch (obj.sign)
         {
-            case 6://退出游戏
+            case UiNumber.PLAY_GAME_UI_EXIT_GROUND://退出游戏
                // Play state is reset before leaving so the next scene does not start paused or
                // finished.
                CarData.isTiaoZhengEnd = false;
@@ -184,7 +184,7 @@ public class GamingPauseUI : BaseUILogic
                 Application.LoadLevel("Loading"); 
 
                 break;
-            case 7://重新游戏
+            case UiNumber.PLAY_GAME_UI_RESTART_GROUND://重新游戏
                 // GetComponentsInChildren also returns this object, so the whole menu is hidden,
                 // not just its children.
                 Transform[] childTransformList7 = GetComponentsInChildren<Transform>();
@@ -198,7 +198,7 @@ public class GamingPauseUI : BaseUILogic
                 CarData.isPause = false;
                 Platform.hideFreatureView();
                 break;
-            case 8://继续游戏
+            case UiNumber.PLAY_GAME_UI_RESUME_GROUND://继续游戏
                 Transform[] childTransformList8 = GetComponentsInChildren<Transform>();
                 foreach (Transform childTransform in childTransformList8)
                 {
@@ -207,7 +207,7 @@ public class GamingPauseUI : BaseUILogic
                 CarData.isPause = false;
                 Platform.hideFreatureView();
                 break;
-            case 9://设置
+            case UiNumber.PLAY_GAME_UI_SHEZHI://设置
                 // Blocks pause-menu touches until settings clears the flag.
                 CarData.isPauseUI = true;
                 GameObject mmm = (GameObject)Instantiate(UIshowCT.instance.SheZhiUI);

@@ -98,25 +98,25 @@ public class GamingResultUI : BaseUILogic
             if (childTransform.name.ToLower().Equals(EXIT_GROUND))
             {
                 this.exitButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.exitButton.sign = 10;
+                this.exitButton.sign = UiNumber.PLAY_GAME_UI_RESULT_EXIT_GROUND;
                 this.commonButtonSet(this.exitButton);
             }
             if (childTransform.name.ToLower().Equals(RESTART_GROUND))
             {
                 this.restartButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.restartButton.sign = 11;
+                this.restartButton.sign = UiNumber.PLAY_GAME_UI_RESULT_RESTART_GROUND;
                 this.commonButtonSet(this.restartButton);
             }
             if (childTransform.name.ToLower().Equals(NEXT_GROUND))
             {
                 this.nextButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.nextButton.sign = 12;
+                this.nextButton.sign = UiNumber.PLAY_GAME_UI_RESULT_NEXT_GROUND;
                 this.commonButtonSet(this.nextButton);
             }
             if (childTransform.name.ToLower().Equals(GARAGE_GROUND))
             {
                 this.garageButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.garageButton.sign = 13;
+                this.garageButton.sign = UiNumber.PLAY_GAME_UI_RESULT_GARAGES_GROUND;
                 this.commonButtonSet(this.garageButton);
             }
             if (childTransform.name.ToLower().Equals(FINALTIME))
@@ -345,28 +345,28 @@ public class GamingResultUI : BaseUILogic
         }
         switch (obj.sign)
         {
-            case 10:
+            case UiNumber.PLAY_GAME_UI_RESULT_EXIT_GROUND:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
                     obj.animation.Play(obj.pressAnimationStr);
                 }
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
-            case 12:
+            case UiNumber.PLAY_GAME_UI_RESULT_NEXT_GROUND:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
                     obj.animation.Play(obj.pressAnimationStr);
                 }
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
-            case 11:
+            case UiNumber.PLAY_GAME_UI_RESULT_RESTART_GROUND:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
                     obj.animation.Play(obj.pressAnimationStr);
                 }
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                 break;
-            case 13:
+            case UiNumber.PLAY_GAME_UI_RESULT_GARAGES_GROUND:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                 {
                     obj.animation.Play(obj.pressAnimationStr);
@@ -384,25 +384,25 @@ public class GamingResultUI : BaseUILogic
     {
         switch (obj.sign)
         {
-            case 10:
+            case UiNumber.PLAY_GAME_UI_RESULT_EXIT_GROUND:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
                 break;
-            case 12:
+            case UiNumber.PLAY_GAME_UI_RESULT_NEXT_GROUND:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
                 break;
-            case 11:
+            case UiNumber.PLAY_GAME_UI_RESULT_RESTART_GROUND:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
                 }
                 break;
-            case 13:
+            case UiNumber.PLAY_GAME_UI_RESULT_GARAGES_GROUND:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
                 {
                     obj.animation.Play(obj.unPressAnimationStr);
@@ -418,7 +418,7 @@ public class GamingResultUI : BaseUILogic
     {
         switch (obj.sign)
         {
-            case 10://退出游戏
+            case UiNumber.PLAY_GAME_UI_RESULT_EXIT_GROUND://退出游戏
                   CarData.isTiaoZhengEnd = false;
                   CarData.isPause = false;
                 CarData.FinishedGame = false;
@@ -450,7 +450,7 @@ public class GamingResultUI : BaseUILogic
                 Application.LoadLevel("Loading"); 
 
                 break;
-            case 12://下一关
+            case UiNumber.PLAY_GAME_UI_RESULT_NEXT_GROUND://下一关
                 CarData.FinishedGame = false;
                 CarData.isFeiLun = false;
                 CarData.notMove = false;
@@ -487,11 +487,11 @@ public class GamingResultUI : BaseUILogic
                     CarData.isSkip = true; 
                 }
                 break;
-            case 11://重新游戏
+            case UiNumber.PLAY_GAME_UI_RESULT_RESTART_GROUND://重新游戏
                 CarData.CarReset = true;
                 CarData.FinishedGame = false;
                 break;
-            case 13://返回车库 
+            case UiNumber.PLAY_GAME_UI_RESULT_GARAGES_GROUND://返回车库 
                 CarData.isTiaoZhengEnd = false;
                 CarData.isPause = false;
                 CarData.FinishedGame = false;

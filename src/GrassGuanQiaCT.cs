@@ -102,52 +102,52 @@ public class GrassGuanQiaCT : BaseUILogic {
         switch (obj.sign)
         {
             // Signs outside 118-133 leave tempNumber at its previous value.
-            case 118:  //点击选择地图1
+            case UiNumber.GRASS_1:  //点击选择地图1
 				tempNumber = 1;
                 break;
-			case 119:  //点击选择地图2
+			case UiNumber.GRASS_2:  //点击选择地图2
 				tempNumber = 2;
                 break;
-			case 120:  //点击选择地图3
+			case UiNumber.GRASS_3:  //点击选择地图3
 				tempNumber = 3;
                 break;
-			case 121:  //点击选择地图4
+			case UiNumber.GRASS_4:  //点击选择地图4
 				tempNumber = 4;
                 break;
-			case 122:  //点击选择地图5
+			case UiNumber.GRASS_5:  //点击选择地图5
 				tempNumber = 5;
                 break;
-			case 123:  //点击选择地图6
+			case UiNumber.GRASS_6:  //点击选择地图6
 				tempNumber = 6;
                 break;
-			case 124:  //点击选择地图7
+			case UiNumber.GRASS_7:  //点击选择地图7
 				tempNumber = 7;
                 break;
-			case 125:  //点击选择地图8
+			case UiNumber.GRASS_8:  //点击选择地图8
 				tempNumber = 8;
                 break;
-			case 126:  //点击选择地图9
+			case UiNumber.GRASS_9:  //点击选择地图9
 				tempNumber = 9;
                 break;
-			case 127:  //点击选择地图10
+			case UiNumber.GRASS_10:  //点击选择地图10
 				tempNumber = 10;
                 break;
-			case 128:  //点击选择地图11
+			case UiNumber.GRASS_11:  //点击选择地图11
 				tempNumber = 11;
                 break;
-			case 129:  //点击选择地图12
+			case UiNumber.GRASS_12:  //点击选择地图12
 				tempNumber = 12;
                 break;
-			case 130:  //点击选择地图13
+			case UiNumber.GRASS_13:  //点击选择地图13
 				tempNumber = 13;
                 break;
-			case 131:  //点击选择地图14
+			case UiNumber.GRASS_14:  //点击选择地图14
 				tempNumber = 14;
                 break;
-			case 132:  //点击选择地图15
+			case UiNumber.GRASS_15:  //点击选择地图15
 				tempNumber = 15;
                 break;
-			case 133:  //点击选择地图16
+			case UiNumber.GRASS_16:  //点击选择地图16
 				tempNumber = 16;
                 break;
         }

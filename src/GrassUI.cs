@@ -43,19 +43,19 @@ public class GrassUI : BaseUILogic {
 				returnButton = child.gameObject.AddComponent<ClickButton>();
 				// Signs 116, 117 and 138 are kept apart from the card signs 118-133 so one switch
 				// can tell them apart.
-				returnButton.sign = 116;
+				returnButton.sign = UiNumber.GRASS_RETURN;
 				commonButtonSet(returnButton);
 			}            
 			if (child.name.ToLower().Equals(GARAGE_GROUND)) 
 			{
 				garageButton = child.gameObject.AddComponent<ClickButton>();
-				garageButton.sign = 117;
+				garageButton.sign = UiNumber.GRASS_GARAGE;
 				commonButtonSet(garageButton);
 			}  
 			if (child.name.ToLower().Equals(GO_GROUND)) 
 			{
 				goButton = child.gameObject.AddComponent<ClickButton>();
-				goButton.sign = 138;
+				goButton.sign = UiNumber.GRASS_GO;
 				commonButtonSet(goButton);
 			}    
 			if (child.name.ToLower().Equals(DISPLAY_GROUND)) 
@@ -79,18 +79,18 @@ public class GrassUI : BaseUILogic {
     {
         switch (obj.sign)
         {
-            case 116:  //点击返回
+            case UiNumber.GRASS_RETURN:  //点击返回
 				// The check stops a held press from restarting the same animation every frame.
 				if(!obj.animation.IsPlaying(obj.pressAnimationStr))
                 	obj.animation.Play(obj.pressAnimationStr);
 				Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);	
                 break;
-			case 117:   //点击车库
+			case UiNumber.GRASS_GARAGE:   //点击车库
 				if(!obj.animation.IsPlaying(obj.pressAnimationStr))
                 	obj.animation.Play(obj.pressAnimationStr);
 				Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);	
                 break;
-			case 138:   //点击Go
+			case UiNumber.GRASS_GO:   //点击Go
 				if(!obj.animation.IsPlaying(obj.pressAnimationStr)) 
 						obj.animation.Play(obj.pressAnimationStr);
 				Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);	
@@ -103,15 +103,15 @@ public class GrassUI : BaseUILogic {
     {
         switch (obj.sign)
         {
-            case 116:  
+            case UiNumber.GRASS_RETURN:  
 					if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
                     	obj.animation.Play(obj.unPressAnimationStr);
                 break;
-			case 117:
+			case UiNumber.GRASS_GARAGE:
 					if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
                     	obj.animation.Play(obj.unPressAnimationStr);
 				break;
-			case 138:
+			case UiNumber.GRASS_GO:
 					if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
                     	obj.animation.Play(obj.unPressAnimationStr);
 				break;
@@ -121,7 +121,7 @@ public class GrassUI : BaseUILogic {
     {
         switch (obj.sign)
         {
-            case 116:
+            case UiNumber.GRASS_RETURN:
                 // Back opens the main screen, removes the garage car if there is one, then
                 // destroys this screen.
                 GameObject push = Instantiate(UIshowCT.instance.ZhuTiUI) as GameObject;
@@ -129,7 +129,7 @@ public class GrassUI : BaseUILogic {
 					Destroy (GarageCar.instance.gameObject);
 					Destroy(gameObject);
                 break;
-			case 117:
+			case UiNumber.GRASS_GARAGE:
 				GameObject GarageUI =Instantiate(UIshowCT.instance.GarageUI) as GameObject;
 					
 				SenceShowCamera.instance.zhutiGarage=false;
@@ -141,7 +141,7 @@ public class GrassUI : BaseUILogic {
 					Destroy (GarageCar.instance.gameObject);
 					Destroy(gameObject);
 				break;
-			case 138:
+			case UiNumber.GRASS_GO:
 				//判断地图是否已解锁
 
 					if(PlayData.LevelLock[3]>0)

@@ -109,37 +109,37 @@ public class PolarGuanQiaCT : BaseUILogic {
         switch(obj.sign)
         {
                  // guanqia button 
-            case 100: tempNumber = 1;
+            case UiNumber.POLAR_1: tempNumber = 1;
                       break;
-            case 101: tempNumber = 2;
+            case UiNumber.POLAR_2: tempNumber = 2;
                       break;
-            case 102: tempNumber = 3;
+            case UiNumber.POLAR_3: tempNumber = 3;
                       break;
-            case 103: tempNumber = 4;
+            case UiNumber.POLAR_4: tempNumber = 4;
                       break;
-            case 104: tempNumber = 5;
+            case UiNumber.POLAR_5: tempNumber = 5;
                       break;
-            case 105: tempNumber = 6;
+            case UiNumber.POLAR_6: tempNumber = 6;
                       break;
-            case 106: tempNumber = 7;
+            case UiNumber.POLAR_7: tempNumber = 7;
                       break;
-            case 107: tempNumber = 8;
+            case UiNumber.POLAR_8: tempNumber = 8;
                       break;
-            case 108: tempNumber = 9;
+            case UiNumber.POLAR_9: tempNumber = 9;
                       break;
-            case 109: tempNumber = 10;
+            case UiNumber.POLAR_10: tempNumber = 10;
                       break;
-            case 110: tempNumber = 11;
+            case UiNumber.POLAR_11: tempNumber = 11;
                       break;
-            case 111: tempNumber = 12;
+            case UiNumber.POLAR_12: tempNumber = 12;
                       break;
-            case 112: tempNumber = 13;
+            case UiNumber.POLAR_13: tempNumber = 13;
                       break;
-            case 113: tempNumber = 14;
+            case UiNumber.POLAR_14: tempNumber = 14;
                       break;
-            case 114: tempNumber = 15;
+            case UiNumber.POLAR_15: tempNumber = 15;
                       break;
-            case 115: tempNumber = 16;
+            case UiNumber.POLAR_16: tempNumber = 16;
                       break;
         }
         

@@ -39,19 +39,19 @@ public class PolarUI : BaseUILogic {
              if(t.name.ToLower().Equals(RETURN_GROUND))
              {
                  returnButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
-                 returnButton.sign = 98;
+                 returnButton.sign = UiNumber.POLAR_RETURN;
                  commonButtonSet(returnButton);
              }
              if(t.name.ToLower().Equals(GARAGE_GROUND))
              {
                  garageButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
-                 garageButton.sign = 99;
+                 garageButton.sign = UiNumber.POLAR_GARAGE;
                  commonButtonSet(garageButton);
              }
              if(t.name.ToLower().Equals(GO_GROUND))
              {
                  goButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
-                 goButton.sign = 137;
+                 goButton.sign = UiNumber.POLAR_GO;
                  commonButtonSet(goButton);
              }
              if(t.name.ToLower().Equals(DISPLAY_GROUND))
@@ -73,7 +73,7 @@ public class PolarUI : BaseUILogic {
         switch(obj.sign)
         {
                  // return 
-            case 98:
+            case UiNumber.POLAR_RETURN:
                        // The press clip starts only if it is not already playing, so repeated
                        // touches do not restart it.
                        if(!obj.animation.IsPlaying(obj.pressAnimationStr))
@@ -83,7 +83,7 @@ public class PolarUI : BaseUILogic {
                        Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                        break;
                  // garage
-            case 99:
+            case UiNumber.POLAR_GARAGE:
                        if(!obj.animation.IsPlaying(obj.pressAnimationStr))
                        {
                            obj.animation.Play(obj.pressAnimationStr);
@@ -91,7 +91,7 @@ public class PolarUI : BaseUILogic {
                        Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                        break;
                  // go
-             case 137:
+             case UiNumber.POLAR_GO:
                        if(!obj.animation.IsPlaying(obj.pressAnimationStr))
                        {
                            obj.animation.Play(obj.pressAnimationStr);
@@ -107,7 +107,7 @@ public class PolarUI : BaseUILogic {
         switch(obj.sign)
         {
                 // return
-            case 98:
+            case UiNumber.POLAR_RETURN:
                       // Release mirrors press: the unpress clip starts only when it is not already
                       // running.
                       if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
@@ -116,14 +116,14 @@ public class PolarUI : BaseUILogic {
                       }
                       break;
                 // garage
-            case 99:
+            case UiNumber.POLAR_GARAGE:
                       if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
                       {
                           obj.animation.Play(obj.unPressAnimationStr);
                       }
                       break;
                 // go    
-            case 137:
+            case UiNumber.POLAR_GO:
                       if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
                       {
                           obj.animation.Play(obj.unPressAnimationStr);
@@ -137,7 +137,7 @@ public class PolarUI : BaseUILogic {
         switch(obj.sign)
         {
                 // return
-            case 98:
+            case UiNumber.POLAR_RETURN:
                     // The main screen is instantiated before this one is destroyed. Unity defers
                     // Destroy to the end of the frame, so the rest of the case still runs.
                     GameObject tempZt =  Instantiate(UIshowCT.instance.ZhuTiUI) as GameObject;
@@ -149,7 +149,7 @@ public class PolarUI : BaseUILogic {
                 
                     break;
                 // garage
-            case 99:
+            case UiNumber.POLAR_GARAGE:
                     GameObject tempGarage =  Instantiate(UIshowCT.instance.GarageUI) as GameObject;
                     // These flags tell the garage it was opened from level selection and not from
                     // the main screen; GuanQiaNum is set to 2.
@@ -163,7 +163,7 @@ public class PolarUI : BaseUILogic {
                     Destroy(gameObject);
                     break;
               // go  
-            case 137:
+            case UiNumber.POLAR_GO:
                     // Go does nothing until LevelLock[1] is above 0.
                     if(PlayData.LevelLock[1] > 0)
                     {

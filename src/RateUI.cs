@@ -31,13 +31,13 @@ public class RateUI : BaseUILogic {
             if(t.name.ToLower().Equals(YES_GROUND))
             {
                 yesButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
-                yesButton.sign = 40;
+                yesButton.sign = UiNumber.RATE_YES;
                 commonButtonSet(yesButton);
             }
             if(t.name.ToLower().Equals(NO_GROUND))
             {
                 noButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
-                noButton.sign = 41;
+                noButton.sign = UiNumber.RATE_NO;
                 commonButtonSet(noButton);
             }
         }
@@ -53,11 +53,11 @@ public class RateUI : BaseUILogic {
         switch(obj.sign)
         {
                  // yes
-            case 40:
+            case UiNumber.RATE_YES:
                       Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                       break;
                       // no
-            case 41:
+            case UiNumber.RATE_NO:
                       Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                       break;
         }
@@ -73,7 +73,7 @@ public class RateUI : BaseUILogic {
             switch(obj.sign)
             {
                 // yes
-                case 40:
+                case UiNumber.RATE_YES:
                         // Yes opens the platform rating and blocks GamingResultUI touch. Unlike
                         // no, it leaves GarageUI.canTouch as it is.
                         Platform.rate();
@@ -86,7 +86,7 @@ public class RateUI : BaseUILogic {
                         Destroy(gameObject);
                     break;
                     // no
-                case 41:
+                case UiNumber.RATE_NO:
                     if (GarageUI.instance)
                     {
                         GarageUI.instance.canTouch = false;

@@ -52,14 +52,14 @@ public class RewardWindowUI : BaseUILogic {
             if(t.name.ToLower().Equals(OK_GROUND))
             {
                 okButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
-                okButton.sign = 168;
+                okButton.sign = UiNumber.REWARD_OK;
                 commonButtonSet(okButton);
 
             }
             if(t.name.ToLower().Equals(AGAIN_GROUND))
             {
                 againButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
-                againButton.sign = 169;
+                againButton.sign = UiNumber.REWARD_AGAIN;
                 commonButtonSet(againButton);
             }
             if(t.name.ToLower().Equals(LITTLE_COIN))
@@ -126,7 +126,7 @@ public class RewardWindowUI : BaseUILogic {
         switch(obj.sign)
         {
                  // ok 
-            case 168:
+            case UiNumber.REWARD_OK:
                        if(!obj.animation.IsPlaying(obj.pressAnimationStr))
                        {
                            obj.animation.Play(obj.pressAnimationStr);
@@ -134,7 +134,7 @@ public class RewardWindowUI : BaseUILogic {
                        Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                        break;
                  // play again
-            case 169:
+            case UiNumber.REWARD_AGAIN:
                        if(!obj.animation.IsPlaying(obj.pressAnimationStr))
                        {
                            obj.animation.Play(obj.pressAnimationStr);
@@ -151,14 +151,14 @@ public class RewardWindowUI : BaseUILogic {
         switch(obj.sign)
         {
                 // ok
-            case 168:
+            case UiNumber.REWARD_OK:
                       if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
                       {
                           obj.animation.Play(obj.unPressAnimationStr);
                       }
                       break;
                 // play again
-            case 169:
+            case UiNumber.REWARD_AGAIN:
                       if(!obj.animation.IsPlaying(obj.unPressAnimationStr))
                       {
                           obj.animation.Play(obj.unPressAnimationStr);
@@ -172,7 +172,7 @@ public class RewardWindowUI : BaseUILogic {
         switch(obj.sign)
         {
                 // ok
-            case 168:
+            case UiNumber.REWARD_OK:
                     WheelUI.instance.rewardWindow = false;
                     // ShouYeUI.instance must exist here, because it is used without a null check.
                     ShouYeUI.instance.canTouch = false;
@@ -180,7 +180,7 @@ public class RewardWindowUI : BaseUILogic {
                     Destroy(gameObject);
                     break;
                 // play again 
-            case 169:
+            case UiNumber.REWARD_AGAIN:
                     WheelUI.instance.rewardWindow = false;
                     // Spinning again costs 200 cash, and the new balance is saved before the wheel
                     // is reset.

@@ -74,45 +74,45 @@ public class SheZhiUI : BaseUILogic
 				// keep it.
 				tr.gameObject.AddComponent<PauseAnimationPlay>();
 				creditsButton = tr.gameObject.AddComponent<ClickButton>();
-				creditsButton.sign = 42;
+				creditsButton.sign = UiNumber.SHEZHI_CREDITS;
 				commonButtonSet(creditsButton);
 			}
 			if (tr.name.ToLower().Equals(OK_GROUND))
 			{
 				tr.gameObject.AddComponent<PauseAnimationPlay>();
 				okButton = tr.gameObject.AddComponent<ClickButton>();
-				okButton.sign = 43;
+				okButton.sign = UiNumber.SHEZHI_OK;
 				commonButtonSet(okButton);
 			}
 			if (tr.name.ToLower().Equals(YES_GROUND))
 			{
 				tr.gameObject.AddComponent<PauseAnimationPlay>();
 				yesButton = tr.gameObject.AddComponent<ClickButton>();
-				yesButton.sign = 44;
+				yesButton.sign = UiNumber.SHEZHI_YSE;
 				commonButtonSet(yesButton);
 			}
 			if (tr.name.ToLower().Equals(MUSICADD_GROUND))
 			{
 				musicaddButton = tr.gameObject.AddComponent<ClickButton>();
-				musicaddButton.sign = 45;
+				musicaddButton.sign = UiNumber.SHEZHI_MUSICADD;
 				commonButtonSet(musicaddButton);
 			}
 			if (tr.name.ToLower().Equals(MUSICSUB_GROUND))
 			{
 				musicsubButton = tr.gameObject.AddComponent<ClickButton>();
-				musicsubButton.sign = 46;
+				musicsubButton.sign = UiNumber.SHEZHI_MUSICSUB;
 				commonButtonSet(musicsubButton);
 			}
 			if (tr.name.ToLower().Equals(SOUNDADD_GROUND))
 			{
 				soundaddButton = tr.gameObject.AddComponent<ClickButton>();
-				soundaddButton.sign = 47;
+				soundaddButton.sign = UiNumber.SHEZHI_SOUNDADD;
 				commonButtonSet(soundaddButton);
 			}
 			if (tr.name.ToLower().Equals(SOUNDSUB_GROUND))
 			{
 				soundsubButton = tr.gameObject.AddComponent<ClickButton>();
-				soundsubButton.sign = 48;
+				soundsubButton.sign = UiNumber.SHEZHI_SOUNDSUB;
 				commonButtonSet(soundsubButton);
 			}
 			
@@ -141,7 +141,7 @@ public class SheZhiUI : BaseUILogic
 	
 	public override bool commonTouchButton (BaseButton obj)
 	{
-		if ( obj.sign == 42 )
+		if ( obj.sign == UiNumber.SHEZHI_CREDITS )
 		{
 			if (!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
@@ -158,7 +158,7 @@ public class SheZhiUI : BaseUILogic
 			}
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if ( obj.sign == 43 )
+		else if ( obj.sign == UiNumber.SHEZHI_OK )
 		{
 			if (!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
@@ -173,7 +173,7 @@ public class SheZhiUI : BaseUILogic
 			}
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if ( obj.sign == 44 )
+		else if ( obj.sign == UiNumber.SHEZHI_YSE )
 		{
 			if (!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
@@ -188,19 +188,19 @@ public class SheZhiUI : BaseUILogic
 			}
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if ( obj.sign == 45)
+		else if ( obj.sign == UiNumber.SHEZHI_MUSICADD)
 		{
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if ( obj.sign == 46)
+		else if ( obj.sign == UiNumber.SHEZHI_MUSICSUB)
 		{
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if ( obj.sign == 47)
+		else if ( obj.sign == UiNumber.SHEZHI_SOUNDADD)
 		{
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if ( obj.sign == 48)
+		else if ( obj.sign == UiNumber.SHEZHI_SOUNDSUB)
 		{
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
@@ -211,7 +211,7 @@ public class SheZhiUI : BaseUILogic
 	
 	public override void commonLeaveButton (BaseButton obj)
 	{
-		if ( obj.sign == 42)
+		if ( obj.sign == UiNumber.SHEZHI_CREDITS)
 		{
 			if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
@@ -222,7 +222,7 @@ public class SheZhiUI : BaseUILogic
 				obj.gameObject.GetComponent<PauseAnimationPlay>().playAniamtion(obj.unPressAnimationStr);
 			}
 		}
-		else if ( obj.sign == 43)
+		else if ( obj.sign == UiNumber.SHEZHI_OK)
 		{
 			if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
@@ -233,7 +233,7 @@ public class SheZhiUI : BaseUILogic
 				obj.gameObject.GetComponent<PauseAnimationPlay>().playAniamtion(obj.unPressAnimationStr);
 			}
 		}
-		else if ( obj.sign == 44)
+		else if ( obj.sign == UiNumber.SHEZHI_YSE)
 		{
 			if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
@@ -244,28 +244,28 @@ public class SheZhiUI : BaseUILogic
 				obj.gameObject.GetComponent<PauseAnimationPlay>().playAniamtion(obj.unPressAnimationStr);
 			}
 		}
-		else if ( obj.sign == 45)
+		else if ( obj.sign == UiNumber.SHEZHI_MUSICADD)
 		{
 		}
-		else if ( obj.sign == 46)
+		else if ( obj.sign == UiNumber.SHEZHI_MUSICSUB)
 		{
 		}
-		else if ( obj.sign == 47)
+		else if ( obj.sign == UiNumber.SHEZHI_SOUNDADD)
 		{
 		}
-		else if ( obj.sign == 48)
+		else if ( obj.sign == UiNumber.SHEZHI_SOUNDSUB)
 		{
 		}
 	}
 	
 	public override void commonTapButton (BaseButton obj)
 	{
-		if ( obj.sign == 42)
+		if ( obj.sign == UiNumber.SHEZHI_CREDITS)
 		{
 			GameObject creditsUI = Instantiate(UIshowCT.instance.CreditsUI)as GameObject;
 			Destroy (gameObject);
 		}
-		else if ( obj.sign == 43)
+		else if ( obj.sign == UiNumber.SHEZHI_OK)
 		{
 			// Closing the screen unlocks the home screen, so ShouYeUI.instance must exist; this
 			// repeats in Update for Escape.
@@ -275,7 +275,7 @@ public class SheZhiUI : BaseUILogic
 			PlayData.saveSound();
 			Destroy (gameObject);
 		}
-		else if( obj.sign == 44)
+		else if( obj.sign == UiNumber.SHEZHI_YSE)
 		{
 			if (PlayData.notification == 0)
 			{
@@ -296,7 +296,7 @@ public class SheZhiUI : BaseUILogic
 			}
 			
 		}
-		else if ( obj.sign == 45)
+		else if ( obj.sign == UiNumber.SHEZHI_MUSICADD)
 		{
 			// The count stops at 10, and the bar for the new level is lit. At 10, music10 is
 			// simply lit again.
@@ -318,7 +318,7 @@ public class SheZhiUI : BaseUILogic
 			Audio.instance.SHOW_UI_BGM.audio.volume = PlayData.SettingMusic / PlayData.MaxSound;
 			Audio.instance.GAME_PLAY_BGM.audio.volume = PlayData.SettingMusic / PlayData.MaxSound;
 		}
-		else if ( obj.sign == 46)
+		else if ( obj.sign == UiNumber.SHEZHI_MUSICSUB)
 		{
 			// The current top bar is hidden before the decrement, so a press at 0 looks for
 			// music0, and the count stays at 0.
@@ -337,7 +337,7 @@ public class SheZhiUI : BaseUILogic
 			Audio.instance.SHOW_UI_BGM.audio.volume = PlayData.SettingMusic / PlayData.MaxSound;
 			Audio.instance.GAME_PLAY_BGM.audio.volume = PlayData.SettingMusic / PlayData.MaxSound;
 		}
-		else if ( obj.sign == 47)
+		else if ( obj.sign == UiNumber.SHEZHI_SOUNDADD)
 		{
 			if (soundCount < 10)
 			{
@@ -354,7 +354,7 @@ public class SheZhiUI : BaseUILogic
 			// screen.
 			PlayData.SettingSound = soundCount;
 		}
-		else if ( obj.sign == 48)
+		else if ( obj.sign == UiNumber.SHEZHI_SOUNDSUB)
 		{
 			foreach (Transform tr in GetComponentsInChildren<Transform>())
 			{

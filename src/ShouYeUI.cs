@@ -66,32 +66,32 @@ public class ShouYeUI : BaseUILogic
 			if (tr.name.ToLower().Equals(MORE_GROUND))
 			{
 				moreButton = tr.gameObject.AddComponent<ClickButton>();
-				moreButton.sign = 51;
+				moreButton.sign = UiNumber.SHOU_MORE;
 				commonButtonSet(moreButton);
 			}
 			if (tr.name.ToLower().Equals(REWARD_GROUND))
 			{
 				rewardButton = tr.gameObject.AddComponent<ClickButton>();
-				rewardButton.sign = 52;
+				rewardButton.sign = UiNumber.SHOU_REWARD;
 				commonButtonSet(rewardButton);
 				RewardScale = tr;
 			}
 			if (tr.name.ToLower().Equals(SALE_GROUND))
 			{
 				saleButton = tr.gameObject.AddComponent<ClickButton>();
-				saleButton.sign = 53;
+				saleButton.sign = UiNumber.SHOU_SALE;
 				commonButtonSet(saleButton);
 			}
 			if (tr.name.ToLower().Equals(SHEZHI_GROUND))
 			{
 				shezhiButton = tr.gameObject.AddComponent<ClickButton>();
-				shezhiButton.sign = 54;
+				shezhiButton.sign = UiNumber.SHOU_SHEZHI;
 				commonButtonSet(shezhiButton);
 			}
 			if (tr.name.ToLower().Equals(START_GROUND))
 			{
 				startButton = tr.gameObject.AddComponent<ClickButton>();
-				startButton.sign = 55;
+				startButton.sign = UiNumber.SHOU_START;
 				commonButtonSet(startButton);
 			}
 			
@@ -156,7 +156,7 @@ public class ShouYeUI : BaseUILogic
 			return false;
 		}
 		
-		if ( obj.sign == 51 )
+		if ( obj.sign == UiNumber.SHOU_MORE )
 		{
 			if (!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
@@ -164,7 +164,7 @@ public class ShouYeUI : BaseUILogic
 			}
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if( obj.sign == 52)
+		else if( obj.sign == UiNumber.SHOU_REWARD)
 		{
 			if (!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
@@ -172,7 +172,7 @@ public class ShouYeUI : BaseUILogic
 			}
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if( obj.sign == 53 )
+		else if( obj.sign == UiNumber.SHOU_SALE )
 		{
 			if (!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
@@ -180,7 +180,7 @@ public class ShouYeUI : BaseUILogic
 			}
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if( obj.sign == 54 )
+		else if( obj.sign == UiNumber.SHOU_SHEZHI )
 		{
 			if (!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
@@ -188,7 +188,7 @@ public class ShouYeUI : BaseUILogic
 			}
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if(obj.sign == 55)
+		else if(obj.sign == UiNumber.SHOU_START)
 		{
 			if (!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
@@ -205,35 +205,35 @@ public class ShouYeUI : BaseUILogic
 	/// </summary>
 	public override void commonLeaveButton (BaseButton obj)
 	{
-		if ( obj.sign == 51 )
+		if ( obj.sign == UiNumber.SHOU_MORE )
 		{
 			if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
 			}
 		}
-		else if( obj.sign == 52)
+		else if( obj.sign == UiNumber.SHOU_REWARD)
 		{
 			if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
 			}
 		}
-		else if( obj.sign == 53 )
+		else if( obj.sign == UiNumber.SHOU_SALE )
 		{
 			if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
 			}
 		}
-		else if( obj.sign == 54 )
+		else if( obj.sign == UiNumber.SHOU_SHEZHI )
 		{
 			if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
 			}
 		}
-		else if(obj.sign == 55)
+		else if(obj.sign == UiNumber.SHOU_START)
 		{
 			if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
@@ -244,7 +244,7 @@ public class ShouYeUI : BaseUILogic
 	
 	public override void commonTapButton (BaseButton obj)
 	{
-		if ( obj.sign == 51 )
+		if ( obj.sign == UiNumber.SHOU_MORE )
 		{
 			Platform.moreGameViewFlurrySend();
 			Platform.showMoreGame();
@@ -257,12 +257,12 @@ public class ShouYeUI : BaseUILogic
 				MoreRed.gameObject.SetActiveRecursively(false);
 			}
 		}
-		else if( obj.sign == 52)
+		else if( obj.sign == UiNumber.SHOU_REWARD)
 		{
 			canTouch = true;
 			dailyReward = Instantiate(UIshowCT.instance.WheelUI)as GameObject;
 		}
-		else if( obj.sign == 53 )
+		else if( obj.sign == UiNumber.SHOU_SALE )
 		{
 			// On a first purchase the garage car is swapped to the sale car (saleType 0 gives slot
 			// 3, saleType 1 gives slot 5). Any other saleType keeps the current CarNumber.
@@ -285,12 +285,12 @@ public class ShouYeUI : BaseUILogic
 			// wheel open on top of it.
 			Destroy (gameObject);
 		}
-		else if( obj.sign == 54 )
+		else if( obj.sign == UiNumber.SHOU_SHEZHI )
 		{
 			canTouch = true;
 			shezhi = Instantiate(UIshowCT.instance.SheZhiUI)as GameObject;
 		}
-		else if(obj.sign == 55)
+		else if(obj.sign == UiNumber.SHOU_START)
 		{
 			GameObject Story = Instantiate(UIshowCT.instance.ZhuTiUI)as GameObject;
 			Destroy (gameObject);

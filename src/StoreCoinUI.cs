@@ -53,43 +53,43 @@ public class StoreCoinUI : BaseUILogic
 				// Done is 139 and the six packs are 140 to 145, in order. commonTapButton turns a
 				// pack's sign into a billing index from 0 to 5, so these numbers must stay
 				// consecutive.
-				doneButton.sign = 139;
+				doneButton.sign = UiNumber.STORECOIN_DONE;
 				commonButtonSet(doneButton);
 			}
 			if (tr.name.ToLower().Equals(COIN1GROUND))
 			{
 				coinButton_1 = tr.gameObject.AddComponent<ClickButton>();
-				coinButton_1.sign = 140;
+				coinButton_1.sign = UiNumber.STORECOIN_1;
 				commonButtonSet(coinButton_1);
 			}
 			if (tr.name.ToLower().Equals(COIN2GROUND))
 			{
 				coinButton_2 = tr.gameObject.AddComponent<ClickButton>();
-				coinButton_2.sign = 141;
+				coinButton_2.sign = UiNumber.STORECOIN_2;
 				commonButtonSet(coinButton_2);
 			}
 			if (tr.name.ToLower().Equals(COIN3GROUND))
 			{
 				coinButton_3 = tr.gameObject.AddComponent<ClickButton>();
-				coinButton_3.sign = 142;
+				coinButton_3.sign = UiNumber.STORECOIN_3;
 				commonButtonSet(coinButton_3);
 			}
 			if (tr.name.ToLower().Equals(COIN4GROUND))
 			{
 				coinButton_4 = tr.gameObject.AddComponent<ClickButton>();
-				coinButton_4.sign = 143;
+				coinButton_4.sign = UiNumber.STORECOIN_4;
 				commonButtonSet(coinButton_4);
 			}
 			if (tr.name.ToLower().Equals(COIN5GROUND))
 			{
 				coinButton_5 = tr.gameObject.AddComponent<ClickButton>();
-				coinButton_5.sign = 144;
+				coinButton_5.sign = UiNumber.STORECOIN_5;
 				commonButtonSet(coinButton_5);
 			}
 			if (tr.name.ToLower().Equals(COIN6GROUND))
 			{
 				coinButton_6 = tr.gameObject.AddComponent<ClickButton>();
-				coinButton_6.sign = 145;
+				coinButton_6.sign = UiNumber.STORECOIN_6;
 				commonButtonSet(coinButton_6);
 			}
 		}
@@ -107,7 +107,7 @@ public class StoreCoinUI : BaseUILogic
 	/// </summary>
 	public override bool commonTouchButton (BaseButton obj)
 	{
-		if ( obj.sign == 139 )
+		if ( obj.sign == UiNumber.STORECOIN_DONE )
 		{
 			if (!obj.animation.IsPlaying(obj.pressAnimationStr))
 			{
@@ -115,27 +115,27 @@ public class StoreCoinUI : BaseUILogic
 			}
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if( obj.sign == 140)
+		else if( obj.sign == UiNumber.STORECOIN_1)
 		{
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if( obj.sign == 141)
+		else if( obj.sign == UiNumber.STORECOIN_2)
 		{
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if( obj.sign == 142 )
+		else if( obj.sign == UiNumber.STORECOIN_3 )
 		{
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if( obj.sign == 143 )
+		else if( obj.sign == UiNumber.STORECOIN_4 )
 		{
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if( obj.sign == 144 )
+		else if( obj.sign == UiNumber.STORECOIN_5 )
 		{
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
-		else if( obj.sign == 145 )
+		else if( obj.sign == UiNumber.STORECOIN_6 )
 		{
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 		}
@@ -145,36 +145,36 @@ public class StoreCoinUI : BaseUILogic
 	
 	public override void commonLeaveButton (BaseButton obj)
 	{
-		if ( obj.sign == 139 )
+		if ( obj.sign == UiNumber.STORECOIN_DONE )
 		{
 			if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
 			{
 				obj.animation.Play(obj.unPressAnimationStr);
 			}
 		}
-		else if( obj.sign == 140)
+		else if( obj.sign == UiNumber.STORECOIN_1)
 		{
 		}
-		else if( obj.sign == 141)
+		else if( obj.sign == UiNumber.STORECOIN_2)
 		{
 		}
-		else if( obj.sign == 142 )
+		else if( obj.sign == UiNumber.STORECOIN_3 )
 		{
 		}
-		else if( obj.sign == 143 )
+		else if( obj.sign == UiNumber.STORECOIN_4 )
 		{
 		}
-		else if( obj.sign == 144 )
+		else if( obj.sign == UiNumber.STORECOIN_5 )
 		{
 		}
-		else if( obj.sign == 145 )
+		else if( obj.sign == UiNumber.STORECOIN_6 )
 		{
 		}
 	}
 	
 	public override void commonTapButton (BaseButton obj)
 	{
-		if ( obj.sign == 139 )
+		if ( obj.sign == UiNumber.STORECOIN_DONE )
 		{
 			if (GarageUI.instance)
 			{
@@ -190,22 +190,22 @@ public class StoreCoinUI : BaseUILogic
 			Destroy(gameObject);
 		}
 		else
-		if( obj.sign == 140)
+		if( obj.sign == UiNumber.STORECOIN_1)
 		{
 		}
-		else if( obj.sign == 141)
+		else if( obj.sign == UiNumber.STORECOIN_2)
 		{
 		}
-		else if( obj.sign == 142 )
+		else if( obj.sign == UiNumber.STORECOIN_3 )
 		{
 		}
-		else if( obj.sign == 143 )
+		else if( obj.sign == UiNumber.STORECOIN_4 )
 		{
 		}
-		else if( obj.sign == 144 )
+		else if( obj.sign == UiNumber.STORECOIN_5 )
 		{
 		}
-		else if( obj.sign == 145 )
+		else if( obj.sign == UiNumber.STORECOIN_6 )
 		{
 		}
 		// Every pack sign bills pack index sign - 140 with quantity 1. The empty branches above

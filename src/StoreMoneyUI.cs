@@ -107,7 +107,7 @@ public class StoreMoneyUI : BaseUILogic
 	/// </summary>
 	public override bool commonTouchButton( BaseButton obj ) {
 		switch( obj.sign ) {
-		case 146:
+		case UiNumber.STOREMONEY_DONE:
 				// The check keeps repeated touch events from restarting the press animation
 				// mid-play.
 				if ( !obj.animation.IsPlaying(obj.pressAnimationStr) ) {
@@ -116,17 +116,17 @@ public class StoreMoneyUI : BaseUILogic
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 			break;
 		
-		case 147:
+		case UiNumber.STOREMONEY_1:
 			break;
-		case 148:
+		case UiNumber.STOREMONEY_2:
 			break;
-		case 149:
+		case UiNumber.STOREMONEY_3:
 			break;
-		case 150:
+		case UiNumber.STOREMONEY_4:
 			break;
-		case 151:
+		case UiNumber.STOREMONEY_5:
 			break;
-		case 152:
+		case UiNumber.STOREMONEY_6:
 			break;
 		}
 		return true;
@@ -134,23 +134,23 @@ public class StoreMoneyUI : BaseUILogic
 
 	public override void commonLeaveButton( BaseButton obj ) {
 		switch( obj.sign ) {
-		case 146:
+		case UiNumber.STOREMONEY_DONE:
 				if ( !obj.animation.IsPlaying(obj.unPressAnimationStr) ) {
 					obj.animation.Play(obj.unPressAnimationStr);
 				}
 			break;
 		
-		case 147:
+		case UiNumber.STOREMONEY_1:
 			break;
-		case 148:
+		case UiNumber.STOREMONEY_2:
 			break;
-		case 149:
+		case UiNumber.STOREMONEY_3:
 			break;
-		case 150:
+		case UiNumber.STOREMONEY_4:
 			break;
-		case 151:
+		case UiNumber.STOREMONEY_5:
 			break;
-		case 152:
+		case UiNumber.STOREMONEY_6:
 			break;
 		}
 	}
@@ -159,7 +159,7 @@ public class StoreMoneyUI : BaseUILogic
 		switch( obj.sign ) {
 		// Closing hands touch and camera control back to the menu screens by clearing their flags,
 		// then unpauses the car.
-		case 146:
+		case UiNumber.STOREMONEY_DONE:
                 if (GarageUI.instance)
                 {
                     GarageUI.instance.canTouch = false;
@@ -189,17 +189,17 @@ public class StoreMoneyUI : BaseUILogic
                 Destroy(gameObject);
 			break;
 		
-		case 147:
+		case UiNumber.STOREMONEY_1:
 			break;
-		case 148:
+		case UiNumber.STOREMONEY_2:
 			break;
-		case 149:
+		case UiNumber.STOREMONEY_3:
 			break;
-		case 150:
+		case UiNumber.STOREMONEY_4:
 			break;
-		case 151:
+		case UiNumber.STOREMONEY_5:
 			break;
-		case 152:
+		case UiNumber.STOREMONEY_6:
 			break;
 		}
 		// This relies on the pack signs 147..152 sitting directly above STOREMONEY_DONE. Index =

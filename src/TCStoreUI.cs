@@ -116,13 +116,13 @@ public class TCStoreUI : BaseUILogic
 
 	public override bool commonTouchButton( BaseButton obj ) {
 		switch( obj.sign ) {
-		case 163:
+		case UiNumber.TC_UPDIR:
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 			break;
-		case 164:
+		case UiNumber.TC_STARTUP:
             Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
             break;
-        case 165:
+        case UiNumber.TC_REWARD:
             Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 			break;
 		}
@@ -138,17 +138,17 @@ public class TCStoreUI : BaseUILogic
 	/// </summary>
 	public override void commonTapButton( BaseButton obj ) {
 		switch( obj.sign ) {
-		case 163:
+		case UiNumber.TC_UPDIR:
             TCupdir.gameObject.SetActiveRecursively(false);
             TCstartup.gameObject.SetActiveRecursively(true);
 			break;
 		
-		case 164:
+		case UiNumber.TC_STARTUP:
             TCstartup.gameObject.SetActiveRecursively(false);
             TCreward.gameObject.SetActiveRecursively(true);
 			break;
 		
-		case 165:
+		case UiNumber.TC_REWARD:
             TCreward.gameObject.SetActiveRecursively(false);
             TCupdir.gameObject.SetActiveRecursively(true);
             // First-purchase bonus: for example, 500 money becomes 580. The money is saved before

@@ -152,28 +152,28 @@ public class TCUI : BaseUILogic
 
 	public override bool commonTouchButton( BaseButton obj ) {
 		switch( obj.sign ) {
-		case 155:
+		case UiNumber.TC_ACC:
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 			break;
-		case 156:
+		case UiNumber.TC_BRAKE:
             Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
             break;
-		case 157:
+		case UiNumber.TC_FRONT:
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 			break;
-		case 158:
+		case UiNumber.TC_BACK:
             Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
             break;
-		case 159:
+		case UiNumber.TC_YINDAO:
             Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
             break;
-		case 160:
+		case UiNumber.TC_NITRO:
             Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
             break;
-		case 162:
+		case UiNumber.TC_MAP:
             Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
             break;
-		case 161:
+		case UiNumber.TC_MOVE:
             Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
             break;
         }
@@ -189,47 +189,47 @@ public class TCUI : BaseUILogic
 	/// </summary>
 	public override void commonTapButton( BaseButton obj ) {
 		switch( obj.sign ) {
-		case 155:
+		case UiNumber.TC_ACC:
 			TCacc.gameObject.SetActiveRecursively(false);
 			TCbrake.gameObject.SetActiveRecursively(true);
 			break;
 		
-		case 156:
+		case UiNumber.TC_BRAKE:
             TCbrake.gameObject.SetActiveRecursively(false);
             TCback.gameObject.SetActiveRecursively(true);
 			break;
 		
 		// TC_FRONT is never given to a button in findTransform, so this case does nothing.
-		case 157:
+		case UiNumber.TC_FRONT:
 			break;
 		
-		case 158:
+		case UiNumber.TC_BACK:
             TCback.gameObject.SetActiveRecursively(false);
             TCmap.gameObject.SetActiveRecursively(true);
 			break;
 		
 		// The yindao, nitro and move hints each close the overlay in one tap without recording
 		// first play.
-		case 159:
+		case UiNumber.TC_YINDAO:
 			CarData.isPause = false;
 			CarData.notMove = false;
 			Destroy(gameObject);
 			break;
 		
-		case 160:
+		case UiNumber.TC_NITRO:
 			CarData.isPause = false;
 			CarData.notMove = false;
 			Destroy(gameObject);
 			break;
 		
-		case 162:
+		case UiNumber.TC_MAP:
 			CarData.isPause = false;
 			CarData.notMove = false;
 			PlayData.saveFirstPlay();
 			Destroy(gameObject);
 			break;
 		
-		case 161:
+		case UiNumber.TC_MOVE:
 			CarData.isPause = false;
 			CarData.notMove = false;
 			Destroy(gameObject);

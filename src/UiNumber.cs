@@ -1,6 +1,5 @@
 /// <summary>
-/// Shared button sign ids, matched in each screen's switch by literal value. Changing a number here
-/// breaks the matching case literals elsewhere.
+/// Shared button sign ids, which each screen sets on its buttons and matches in its switch.
 /// </summary>
 public class UiNumber {
 
@@ -182,8 +181,8 @@ public class UiNumber {
     public const int MAP_VIEW_RETURN = 154;
 
     /// <summary>
-    /// Tutorial ids 155..165 are matched as literals in TCUI and TCStoreUI. TC_MAP (162) is above
-    /// TC_MOVE (161), so neither switch is in numeric order.
+    /// Tutorial ids 155..165, matched in TCUI and TCStoreUI. TC_MAP (162) is above TC_MOVE (161), so
+    /// neither switch is in numeric order.
     /// </summary>
     public const int TC_ACC = 155;
     public const int TC_BRAKE = 156;

@@ -53,13 +53,13 @@ public class WheelUI : BaseUILogic
 			if (child.name.ToLower().Equals(DONE_GROUND))
 			{
 				doneButton = child.gameObject.AddComponent<ClickButton>();
-				doneButton.sign = (int)UiNumber.WHEEL_DONE;
+				doneButton.sign = UiNumber.WHEEL_DONE;
 				commonButtonSet(doneButton);
 			}
 			if (child.name.ToLower().Equals(ZHIZHEN_GROUND))
 			{
 				zhizhenButton = child.gameObject.AddComponent<ClickButton>();
-				zhizhenButton.sign = (int)UiNumber.WHEEL_ZHIZHEN;
+				zhizhenButton.sign = UiNumber.WHEEL_ZHIZHEN;
 				commonButtonSet(zhizhenButton);
 			}
 			if (child.name.ToLower().Equals(ZHUANPAN_GROUND))
@@ -87,12 +87,12 @@ public class WheelUI : BaseUILogic
 			return false;
 		switch (obj.sign)
         {
-        case (int)UiNumber.WHEEL_DONE:
+        case UiNumber.WHEEL_DONE:
 				if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                     obj.animation.Play(obj.pressAnimationStr);
 				Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 				break;
-			case (int)UiNumber.WHEEL_ZHIZHEN:
+			case UiNumber.WHEEL_ZHIZHEN:
 				if (!obj.animation.IsPlaying(obj.pressAnimationStr))
                     obj.animation.Play(obj.pressAnimationStr);
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
@@ -106,11 +106,11 @@ public class WheelUI : BaseUILogic
     {
         switch (obj.sign)
         {
-        	case (int)UiNumber.WHEEL_DONE:
+        	case UiNumber.WHEEL_DONE:
 				if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
 					obj.animation.Play(obj.unPressAnimationStr);
 				break;
-			case (int)UiNumber.WHEEL_ZHIZHEN:
+			case UiNumber.WHEEL_ZHIZHEN:
 				if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
 					obj.animation.Play(obj.unPressAnimationStr);
 				break;
@@ -121,12 +121,12 @@ public class WheelUI : BaseUILogic
 	{
 		switch (obj.sign)
         {
-        	case (int)UiNumber.WHEEL_DONE:	
+        	case UiNumber.WHEEL_DONE:	
 				ZhuanPan.transform.eulerAngles = ZhuanPanOldAngle;
 				ShouYeUI.instance.canTouch = false;
 				Destroy(gameObject);
 				break;
-			case (int)UiNumber.WHEEL_ZHIZHEN:
+			case UiNumber.WHEEL_ZHIZHEN:
 				// A free spin runs when the platform allows a bonus or the daily bonus flag is
 				// set. Otherwise 200 money is charged, and if the player cannot pay, the store
 				// opens and this window closes.
