@@ -127,7 +127,7 @@ public class Audio : MonoBehaviour
     void Update()
     {
 
-        if (Application.loadedLevel == 0)
+        if (Application.loadedLevel == ApplicationLevel.PLAY_SENCE)
             return;
 
         //播放小车前进声音
@@ -187,7 +187,7 @@ public class Audio : MonoBehaviour
 
             case STATE_AUDIO_NAME.SHOW_UI_BGM:
                 //播放主页背景音乐 1
-                if (Application.loadedLevel == 0)
+                if (Application.loadedLevel == ApplicationLevel.PLAY_SENCE)
                 {
                     SHOW_UI_BGM.audio.volume = PlayData.SettingMusic / PlayData.MaxSound;
                     SHOW_UI_BGM.audio.Stop();

@@ -179,7 +179,7 @@ public class BattleGuanQiaCT : BaseUILogic
         if (!Lock.enabled)
         {
             obj.transform.parent.GetComponent<BattleGuanQiaCT>().Kuang.enabled = true;
-            PlayData.GuanQiaNumber = int.Parse(tempNumber.ToString());
+            PlayData.GuanQiaNumber = tempNumber;
             Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
         }
 

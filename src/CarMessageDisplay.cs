@@ -19,7 +19,7 @@ public class CarMessageDisplay : MonoBehaviour
 	private GUITexture CarClass;
 	private GUIText CarName;
 	
-    private TextAsset t;
+    private TextAsset carSpecs;
     private string des;
     public bool isUpdateMessage;
 
@@ -113,9 +113,9 @@ public class CarMessageDisplay : MonoBehaviour
 
 
         // The file is loaded once and kept as text; every update and preview splits it again from
-        // scratch. If the resource is missing, t is null and the next line throws.
-        t = Resources.Load("CarData/carsasm") as TextAsset;
-        des = t.text;
+        // scratch. If the resource is missing, carSpecs is null and the next line throws.
+        carSpecs = Resources.Load("CarData/carsasm") as TextAsset;
+        des = carSpecs.text;
         // Refreshes straight away so the screen shows the selected car on its first frame.
         UpdateCarMessage();
     }

@@ -889,9 +889,7 @@ public class CarUpgradeUI : BaseUILogic
 		// A missing resource leaves JiaGe null and fails at the next line.
 		TextAsset JiaGe = Resources.Load( "CarData/" + PlayData.CarRealName[PlayData.CarNumber] + "update" ) as TextAsset;
 		
-		string str = JiaGe.text;
-		
-		string[] str_1 = str.Split( GlobalDefine.Data_Middle_Symbol );
+		string[] priceRows = JiaGe.text.Split( GlobalDefine.Data_Middle_Symbol );
 		
 		// Prices are filled only for parts whose price label is still enabled; a maxed part had
 		// its label disabled just above, so its level + 1 row is never read.
@@ -901,22 +899,22 @@ public class CarUpgradeUI : BaseUILogic
 			// and its first sub-field is the price. For example, at level 2 the price comes from
 			// row 3. The price file needs at least MaxLevel + 1 rows, or this index goes out of
 			// range before the part is capped.
-			YinQingCoin.text = str_1[PlayData.myCarData[PlayData.CarNumber].YinQingLevel + 1].Split( GlobalDefine.Data_Little_Symbol )[0];
+			YinQingCoin.text = priceRows[PlayData.myCarData[PlayData.CarNumber].YinQingLevel + 1].Split( GlobalDefine.Data_Little_Symbol )[0];
 		}
 		
 		if( ChiLunCoin.enabled )
 		{
-			ChiLunCoin.text = str_1[PlayData.myCarData[PlayData.CarNumber].ChiLunLevel + 1].Split( GlobalDefine.Data_Little_Symbol )[0];
+			ChiLunCoin.text = priceRows[PlayData.myCarData[PlayData.CarNumber].ChiLunLevel + 1].Split( GlobalDefine.Data_Little_Symbol )[0];
 		}
 		
 		if( BianSuCoin.enabled )
 		{
-			BianSuCoin.text = str_1[PlayData.myCarData[PlayData.CarNumber].BianSuLevel + 1].Split( GlobalDefine.Data_Little_Symbol )[0];
+			BianSuCoin.text = priceRows[PlayData.myCarData[PlayData.CarNumber].BianSuLevel + 1].Split( GlobalDefine.Data_Little_Symbol )[0];
 		}
 		
 		if( LunTaiCoin.enabled )
 		{
-			LunTaiCoin.text = str_1[PlayData.myCarData[PlayData.CarNumber].LunTaiLevel + 1].Split( GlobalDefine.Data_Little_Symbol )[0];
+			LunTaiCoin.text = priceRows[PlayData.myCarData[PlayData.CarNumber].LunTaiLevel + 1].Split( GlobalDefine.Data_Little_Symbol )[0];
 		}
 	}
 	

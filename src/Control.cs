@@ -59,7 +59,7 @@ public class Control : MonoBehaviour
 	private Vector3 RocketPosFar;//火箭误差位置
 	private float TimeCount = RocketTime;
 	public int suiji;
-	private int i;
+	private int loadsThisFrame;
 	private FollowCamera followCamera;
 	//重生
 	public static Control instance;
@@ -108,7 +108,7 @@ public class Control : MonoBehaviour
 		if (GlobalDefine.PhoneLevel > -1) {
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.GAME_PLAY_BGM);//播放背景音乐
 		} 
-		if (Application.loadedLevel == 2 || Application.loadedLevel == 5) {
+		if (Application.loadedLevel == ApplicationLevel.DESERT_SENCE || Application.loadedLevel == ApplicationLevel.GRASS_SENCE) {
 			Audio.instance.playSound(Audio.STATE_AUDIO_NAME.WIND_BGM);//这里是沙尘暴声音
 		}
 		// Setting isSkip makes the LoadingGame call from Start build the first level.
@@ -122,12 +122,12 @@ public class Control : MonoBehaviour
 
 	void Update()
 	{
-		// LoadingGame runs every frame but does nothing unless CarData.isSkip is set and i is
-		// below 1.
+		// LoadingGame runs every frame but does nothing unless CarData.isSkip is set and
+		// loadsThisFrame is below 1.
 		LoadingGame();
-		// i blocks a second build in the frame where Start already loaded; clearing it here lets
+		// loadsThisFrame blocks a second build in the frame where Start already loaded; clearing it here lets
 		// the next isSkip request through.
-		if(i > 0)i = 0;
+		if(loadsThisFrame > 0)loadsThisFrame = 0;
 			if (Input.GetKeyUp(KeyCode.Escape) && Platform.checkScreenViewIsShowing())
 			{
 				Platform.closeScreenView();		
@@ -183,8 +183,8 @@ public class Control : MonoBehaviour
 			if (!isOnce && CarData.CarReset)
 			{
 				// Global level index: one map after SENCE_BASE, level 3 gives 1 * 16 + 3 = 19.
-				int m = (Application.loadedLevel - ApplicationLevel.SENCE_BASE) * 16 + PlayData.GuanQiaNumber;
-				Platform.resetLevelFlurrySend(m.ToString());
+				int levelNumber = (Application.loadedLevel - ApplicationLevel.SENCE_BASE) * 16 + PlayData.GuanQiaNumber;
+				Platform.resetLevelFlurrySend(levelNumber.ToString());
 				if(Car != null){
 					Destroy(Car);
 				}
@@ -253,13 +253,13 @@ public class Control : MonoBehaviour
 	/// </summary>
 	private void LoadingGame()
 	{
-		if (CarData.isSkip && i < 1)
+		if (CarData.isSkip && loadsThisFrame < 1)
 		{
-			i ++;
+			loadsThisFrame ++;
 			Destroy(gamesence1_1);
 			PlayData.GuanQiaNumber = count;
-			int m = (Application.loadedLevel - ApplicationLevel.SENCE_BASE) * 16 + PlayData.GuanQiaNumber;
-			Platform.selectLevelFlurrySend(m.ToString());
+			int levelNumber = (Application.loadedLevel - ApplicationLevel.SENCE_BASE) * 16 + PlayData.GuanQiaNumber;
+			Platform.selectLevelFlurrySend(levelNumber.ToString());
             // LevelHasIn is indexed [map, level - 1]; the first entry into a level is saved and
             // reported once.
             if (PlayData.LevelHasIn[Application.loadedLevel - ApplicationLevel.SENCE_BASE, PlayData.GuanQiaNumber - 1] == 0)
@@ -311,10 +311,9 @@ public class Control : MonoBehaviour
             #region Class For change Car you Want - To Use
 			    // A level is a cargo level when its global index appears among the first 11
 			    // MoveLevel entries; break keeps the true result.
-			    int t = (Application.loadedLevel - ApplicationLevel.SENCE_BASE) * 16 + PlayData.GuanQiaNumber;
                 for (int i = 0; i < 11; i++)
                 {
-                    if (t == PlayData.MoveLevel[i])
+                    if (levelNumber == PlayData.MoveLevel[i])
                     {
 						isMoveLevel = true;
 						
@@ -439,7 +438,7 @@ public class Control : MonoBehaviour
 			if (GlobalDefine.PhoneLevel > -1) {
 				Audio.instance.playSound(Audio.STATE_AUDIO_NAME.GAME_PLAY_BGM);//播放背景音乐
 			} 
-			if (Application.loadedLevel == 2 || Application.loadedLevel == 5) {
+			if (Application.loadedLevel == ApplicationLevel.DESERT_SENCE || Application.loadedLevel == ApplicationLevel.GRASS_SENCE) {
 				Audio.instance.playSound(Audio.STATE_AUDIO_NAME.WIND_BGM);//这里是沙尘暴声音
 			}
 			// Advances so the next skip request loads the following level.

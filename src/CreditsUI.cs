@@ -106,7 +106,7 @@ public class CreditsUI : BaseUILogic
                 }
                 // Reward is given only the first time, and only when closing from scene 0;
                 // saveAppreciation runs first so the check fails next time.
-                if (PlayData.appreciation == 0 && Application.loadedLevel == 0)
+                if (PlayData.appreciation == 0 && Application.loadedLevel == ApplicationLevel.PLAY_SENCE)
                 {
                     CarData.isPauseUI = false;
                     PlayData.saveAppreciation();

@@ -110,7 +110,7 @@ public class DailyRewardTwoUI : BaseUILogic
             case UiNumber.REWARDTWO_GARAGE:
                 // Scene 0 is the menu: open the garage in place. Any other scene is a race, so it
                 // returns through the Loading scene instead.
-                if (Application.loadedLevel == 0)
+                if (Application.loadedLevel == ApplicationLevel.PLAY_SENCE)
                 {
                     if (ShouYeUI.instance)
                     {
@@ -188,7 +188,7 @@ public class DailyRewardTwoUI : BaseUILogic
                 CarData.isFeiLun = false;
                 CarData.notMove = false;
                 // In a race, skipping the garage sets isSkip so play continues without it.
-                if(Application.loadedLevel != 0)
+                if(Application.loadedLevel != ApplicationLevel.PLAY_SENCE)
                 {
                     CarData.isSkip = true;
                 }                        
@@ -220,7 +220,7 @@ public class DailyRewardTwoUI : BaseUILogic
             CarData.FinishedGame = false;
             CarData.isFeiLun = false;
             CarData.notMove = false;
-            if (Application.loadedLevel != 0)
+            if (Application.loadedLevel != ApplicationLevel.PLAY_SENCE)
             {
                 CarData.isSkip = true;
             }   

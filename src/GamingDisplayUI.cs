@@ -9,7 +9,7 @@ public class GamingDisplayUI : MonoBehaviour {
 	const String TIME="time";
 	private int spendTime;
 	private float countTime;
-	private string s=string.Empty;
+	private string timeText=string.Empty;
 	private GUIText mTime;
 	public static GamingDisplayUI instance;
 	// Use this for initialization
@@ -42,7 +42,7 @@ public class GamingDisplayUI : MonoBehaviour {
 	    // once.
 	    if((CarData.isFinished==true)){
 			CarData.AllTime=countTime;
-			CarData.spendTime=s;
+			CarData.spendTime=timeText;
 			CarData.isResultTime=true;
 			CarData.isFinished=false;
 		}
@@ -62,22 +62,22 @@ public class GamingDisplayUI : MonoBehaviour {
 			{
 				if(msec<10)
 				{
-					s = "0"+ min + ":0" + sec+":0"+msec;
+					timeText = "0"+ min + ":0" + sec+":0"+msec;
 				}
 				else
 			   {
-				   s= "0"+ min + ":0" + sec+":"+msec;				  
+				   timeText= "0"+ min + ":0" + sec+":"+msec;				  
 			   }
 			}
 			else
 			{
 				if(msec<10)
 				{
-					s= "0"+ min + ":" + sec+":0"+msec;
+					timeText= "0"+ min + ":" + sec+":0"+msec;
 				}
 				else
 			   {
-				   s = "0"+ min + ":" + sec+":"+msec;
+				   timeText = "0"+ min + ":" + sec+":"+msec;
 			   }
 			}
 		}
@@ -87,26 +87,26 @@ public class GamingDisplayUI : MonoBehaviour {
 			{
 				if(msec<10)
 				{
-					s = min + ":0" + sec+":0"+msec;
+					timeText = min + ":0" + sec+":0"+msec;
 				}
 				else
 			   {
-				   s = min + ":0" + sec+":"+msec;				  
+				   timeText = min + ":0" + sec+":"+msec;				  
 			   }
 			}
 			else
 			{
 				if(msec<10)
 				{
-					s= min  + ":" + sec+":0"+msec;
+					timeText= min  + ":" + sec+":0"+msec;
 				}
 				else
 			   {
-				   s = min + ":" + sec+":"+msec;
+				   timeText = min + ":" + sec+":"+msec;
 			   }
 			}
 		}
-		mTime.text=s;
+		mTime.text=timeText;
 		CarData.AllTime=countTime;
 	}
 }

@@ -210,7 +210,7 @@ public class GamingPauseUI : BaseUILogic
             case UiNumber.PLAY_GAME_UI_SHEZHI://设置
                 // Blocks pause-menu touches until settings clears the flag.
                 CarData.isPauseUI = true;
-                GameObject mmm = (GameObject)Instantiate(UIshowCT.instance.SheZhiUI);
+                Instantiate(UIshowCT.instance.SheZhiUI);
                 break;
         }
     }

@@ -638,14 +638,14 @@ public class GamingResultUI : BaseUILogic
     /// </summary>
     private void CoinShow()
     {
-        int kk = 0;
+        int coinsEarned = 0;
         if (isSecond)
         {
             // On a replay every grade pays a tenth, rounded down by integer division.
             for (int i = 0; i <= resultLevel; i++)
             {
                 PlayData.myCoin += int.Parse(resultData[(i + 1) * 2]) / 10;
-                kk += int.Parse(resultData[(i + 1) * 2]) / 10;
+                coinsEarned += int.Parse(resultData[(i + 1) * 2]) / 10;
             }
 
             isSecond = false;
@@ -659,12 +659,12 @@ public class GamingResultUI : BaseUILogic
                 if (i < PlayData.LevelAchieve[Application.loadedLevel - ApplicationLevel.SENCE_BASE, (PlayData.GuanQiaNumber - 1)])
                 {
                     PlayData.myCoin += int.Parse(resultData[(i + 1) * 2]) / 10;
-                    kk += int.Parse(resultData[(i + 1) * 2]) / 10;
+                    coinsEarned += int.Parse(resultData[(i + 1) * 2]) / 10;
                 }
                 else
                 {
                     PlayData.myCoin += int.Parse(resultData[(i + 1) * 2]);
-                    kk += int.Parse(resultData[(i + 1) * 2]);
+                    coinsEarned += int.Parse(resultData[(i + 1) * 2]);
                 }
             }
             // The grade is saved only when it improves on the stored one.
@@ -689,7 +689,7 @@ public class GamingResultUI : BaseUILogic
                 this.NextTime.GetComponent<GUIText>().text = (resultLevel + 2).ToString() + " STARS";
             }
         }
-        this.AllCoin.text = kk.ToString();
+        this.AllCoin.text = coinsEarned.ToString();
         PlayData.saveCoin();
         // Invoke calls by name, so ANIMATION_PAI must stay equal to the PaiFlyIn method name.
         Invoke(ANIMATION_PAI, 0.3f);
@@ -706,9 +706,9 @@ public class GamingResultUI : BaseUILogic
         this.FinalPai.layer = 9;
         canTouch = false;
         // Global 1-based level number. For example, area 1, level 1 gives 17.
-        int num = (Application.loadedLevel - ApplicationLevel.SENCE_BASE) * 16 + PlayData.GuanQiaNumber;
+        int levelNumber = (Application.loadedLevel - ApplicationLevel.SENCE_BASE) * 16 + PlayData.GuanQiaNumber;
 
-        if (num == 1)
+        if (levelNumber == 1)
         {
             // The rating prompt is shown only after the very first level and only if the player
             // has not rated yet.
@@ -718,7 +718,7 @@ public class GamingResultUI : BaseUILogic
                 Invoke("showRate", 0.5f);
             }
         }
-        else if (num == 5)
+        else if (levelNumber == 5)
         {
             if (PlayData.graduation == 0)
             {
@@ -731,7 +731,7 @@ public class GamingResultUI : BaseUILogic
                 Destroy(this.gameObject);
             }
         }
-        else if (num == 17)
+        else if (levelNumber == 17)
         {
             if (PlayData.winterfall == 0)
             {
@@ -742,7 +742,7 @@ public class GamingResultUI : BaseUILogic
                 Destroy(this.gameObject);
             }
         }
-        else if (num == 33)
+        else if (levelNumber == 33)
         {
             if (PlayData.peace == 0)
             {

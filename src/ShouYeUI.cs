@@ -19,7 +19,7 @@ public class ShouYeUI : BaseUILogic
 	/// <summary>
 	/// Holds the last countdown text built by displayTime.
 	/// </summary>
-	private string s;
+	private string saleTimeText;
 	
 	public static ShouYeUI instance;
 	public ClickButton moreButton;
@@ -347,19 +347,19 @@ public class ShouYeUI : BaseUILogic
 			{
 				if ( second < 10)
 				{
-					s = "0" + hour.ToString() + ":0" + minute.ToString () + ":0" + second.ToString();
+					saleTimeText = "0" + hour.ToString() + ":0" + minute.ToString () + ":0" + second.ToString();
 				}
 				else {
-					s = "0" + hour.ToString() + ":0" + minute.ToString () + ":" + second.ToString();
+					saleTimeText = "0" + hour.ToString() + ":0" + minute.ToString () + ":" + second.ToString();
 				}
 			}
 			else {
 				if ( second < 10)
 				{
-					s = "0" + hour.ToString() + ":" + minute.ToString () + ":0" + second.ToString();
+					saleTimeText = "0" + hour.ToString() + ":" + minute.ToString () + ":0" + second.ToString();
 				}
 				else {
-					s = "0" + hour.ToString() + ":" + minute.ToString () + ":" + second.ToString();
+					saleTimeText = "0" + hour.ToString() + ":" + minute.ToString () + ":" + second.ToString();
 				}
 			}
 		}
@@ -368,24 +368,24 @@ public class ShouYeUI : BaseUILogic
 			{
 				if ( second < 10)
 				{
-					s = hour.ToString() + ":0" + minute.ToString () + ":0" + second.ToString();
+					saleTimeText = hour.ToString() + ":0" + minute.ToString () + ":0" + second.ToString();
 				}
 				else {
-					s = hour.ToString() + ":0" + minute.ToString () + ":" + second.ToString();
+					saleTimeText = hour.ToString() + ":0" + minute.ToString () + ":" + second.ToString();
 				}
 			}
 			else {
 				if ( second < 10)
 				{
-					s = hour.ToString() + ":" + minute.ToString () + ":0" + second.ToString();
+					saleTimeText = hour.ToString() + ":" + minute.ToString () + ":0" + second.ToString();
 				}
 				else {
-					s = hour.ToString() + ":" + minute.ToString () + ":" + second.ToString();
+					saleTimeText = hour.ToString() + ":" + minute.ToString () + ":" + second.ToString();
 				}
 			}
 		}
 		
-		SaleWords.text = s;
+		SaleWords.text = saleTimeText;
 	}
 	
 }

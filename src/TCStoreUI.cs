@@ -79,7 +79,7 @@ public class TCStoreUI : BaseUILogic
 		}
 
         // Outside scene 0, all purchase hints are hidden and only the garage hint stays visible.
-        if (Application.loadedLevel != 0)
+        if (Application.loadedLevel != ApplicationLevel.PLAY_SENCE)
         {
             TCupgrade.gameObject.SetActiveRecursively(false);
             TCupdir.gameObject.SetActiveRecursively(false);

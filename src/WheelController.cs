@@ -141,11 +141,11 @@ public class WheelController : MonoBehaviour {
             qudong.startSize = 0.1f;
             qudong.startSpeed = 0.3f;
         }
-        if (Application.loadedLevel == 3 && chentu != null) {
+        if (Application.loadedLevel == ApplicationLevel.JIDI_SENCE && chentu != null) {
             chentu.startColor = new Color(255, 255, 255, 255);
             qudong.startColor = new Color(255, 255, 255, 255);
         }
-        if (GlobalDefine.PhoneLevel <= 1 || Application.loadedLevel==0) {
+        if (GlobalDefine.PhoneLevel <= 1 || Application.loadedLevel==ApplicationLevel.PLAY_SENCE) {
             if (chentu != null) {
                 Destroy(chentu.gameObject);
             }

@@ -280,7 +280,7 @@ public class ZhuTiUI : BaseUILogic
                     Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                     // Entering a world happens on release, not tap; the new level menu is created
                     // before this one is destroyed.
-                    GameObject ZhuTiUI = Instantiate(UIshowCT.instance.DesertUI) as GameObject;
+                    GameObject desertUI = Instantiate(UIshowCT.instance.DesertUI) as GameObject;
                     GameObject.Destroy(this.gameObject);
                 }
                 break;
@@ -294,7 +294,7 @@ public class ZhuTiUI : BaseUILogic
                 if (isBattleIn)
                 {
                     Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
-                    GameObject ZhuTiUI = Instantiate(UIshowCT.instance.BattleUI) as GameObject;
+                    GameObject battleUI = Instantiate(UIshowCT.instance.BattleUI) as GameObject;
                     GameObject.Destroy(this.gameObject);
                 }
                 break;
@@ -307,7 +307,7 @@ public class ZhuTiUI : BaseUILogic
                 if (isPolarIn)
                 {
                     Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
-                    GameObject ZhuTiUI = Instantiate(UIshowCT.instance.PolarUI) as GameObject;
+                    GameObject polarUI = Instantiate(UIshowCT.instance.PolarUI) as GameObject;
                     GameObject.Destroy(this.gameObject);
                 }
                 break;
@@ -319,7 +319,7 @@ public class ZhuTiUI : BaseUILogic
                 if (isGrassIn)
                 {
                     Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
-                    GameObject ZhuTiUI = Instantiate(UIshowCT.instance.GrassUI) as GameObject;
+                    GameObject grassUI = Instantiate(UIshowCT.instance.GrassUI) as GameObject;
                     GameObject.Destroy(this.gameObject);
                 }
                 break;
