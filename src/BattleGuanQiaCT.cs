@@ -61,7 +61,6 @@ public class BattleGuanQiaCT : BaseUILogic
             if (tempforTransform.name.ToLower().Equals(GRADE_GROUND))
             {
                 Grade = tempforTransform.GetComponent<GUITexture>();
-                Grade = tempforTransform.GetComponent<GUITexture>();
                 // LevelAchieve row 2, column stage minus one: 1 shows copper, 2 silver, 3 keeps
                 // the texture set in the scene, anything else hides the medal.
                 if (PlayData.LevelAchieve[2, int.Parse(transform.name) - 1] == 1)

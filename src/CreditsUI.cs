@@ -45,7 +45,7 @@ public class CreditsUI : BaseUILogic
         // own Start, which runs after this method sets it.
         GameObject _dailyRewardTwoUI = Instantiate(UIshowCT.instance.DailyRewardTwo) as GameObject;
         PlayData.RewardName = PlayData.APPRECIATION;
-        Destroy(this.gameObject);
+        Destroy(gameObject);
 
     }
 
@@ -57,8 +57,7 @@ public class CreditsUI : BaseUILogic
 
     public override bool commonTouchButton(BaseButton obj)
     {
-        int sign = obj.sign;
-        switch (sign)
+        switch (obj.sign)
         {
             case UiNumber.CREDITS_RETURN:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
@@ -78,8 +77,7 @@ public class CreditsUI : BaseUILogic
 
     public override void commonLeaveButton(BaseButton obj)
     {
-        int sign = obj.sign;
-        switch (sign)
+        switch (obj.sign)
         {
             case UiNumber.CREDITS_RETURN:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
@@ -96,8 +94,7 @@ public class CreditsUI : BaseUILogic
 
     public override void commonTapButton(BaseButton obj)
     {
-        int sign = obj.sign;
-        switch (sign)
+        switch (obj.sign)
         {
             case UiNumber.CREDITS_RETURN:
                 if(ShouYeUI.instance)
@@ -114,7 +111,7 @@ public class CreditsUI : BaseUILogic
                 }
                 // Runs on both paths, so the page always closes, with or without the reward.
                 CarData.isPauseUI = false;
-                Destroy(this.gameObject);
+                Destroy(gameObject);
                 Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
 
                 break;
@@ -135,7 +132,7 @@ public class CreditsUI : BaseUILogic
                 ShouYeUI.instance.canTouch = false;
             }
             CarData.isPauseUI = false;
-            Destroy(this.gameObject);
+            Destroy(gameObject);
         }     
     }
 }

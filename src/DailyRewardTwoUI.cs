@@ -125,7 +125,7 @@ public class DailyRewardTwoUI : BaseUILogic
                         Destroy(SenceShowCamera.instance.myCar);
                         SenceShowCamera.instance.myCar = Instantiate(CarShowCT.instance.myCar[PlayData.CarNumber]) as GameObject;                     
                     }
-                    Destroy(this.gameObject);                    
+                    Destroy(gameObject);                    
                 }
                 else
                 {
@@ -225,7 +225,7 @@ public class DailyRewardTwoUI : BaseUILogic
                 CarData.isSkip = true;
             }   
             Platform.hideFreatureView();
-            Destroy(this.gameObject);  
+            Destroy(gameObject);  
         }
     }
 }

@@ -152,8 +152,7 @@ public class DesertGuanQiaCT : BaseUILogic {
         {
             if (child.name.ToLower().Equals(XUAN_KUANG) && Lock.enabled == false)
             {
-                GUITexture temp = child.GetComponent<GUITexture>();
-                temp.enabled = false;
+                child.GetComponent<GUITexture>().enabled = false;
 
             }
 

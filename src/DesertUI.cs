@@ -61,8 +61,7 @@ public class DesertUI : BaseUILogic {
 
     public override bool commonTouchButton(BaseButton obj)
     {
-        int sign = obj.sign;
-        switch (sign)
+        switch (obj.sign)
         {
             case UiNumber.DESERT_RETURN:
                 if (!obj.animation.IsPlaying(obj.pressAnimationStr))
@@ -91,8 +90,7 @@ public class DesertUI : BaseUILogic {
 
     public override void commonLeaveButton(BaseButton obj)
     {
-        int sign = obj.sign;
-        switch (sign)
+        switch (obj.sign)
         {
             case UiNumber.DESERT_RETURN:
                 if (!obj.animation.IsPlaying(obj.unPressAnimationStr))
@@ -120,8 +118,7 @@ public class DesertUI : BaseUILogic {
 
     public override void commonTapButton(BaseButton obj)
     {
-        int sign = obj.sign;
-        switch (sign)
+        switch (obj.sign)
         {
             case UiNumber.DESERT_RETURN:
                 // Returns to the theme screen. The garage preview car is removed so it doesn't
@@ -131,7 +128,7 @@ public class DesertUI : BaseUILogic {
                 {
                     Destroy(GarageCar.instance.gameObject);
                 }
-                Destroy(this.gameObject);
+                Destroy(gameObject);
                 break;
 			case UiNumber.DESERT_GARAGE:
                 GameObject _GarageUI = Instantiate(UIshowCT.instance.GarageUI) as GameObject;
@@ -144,7 +141,7 @@ public class DesertUI : BaseUILogic {
                 {
                     Destroy(GarageCar.instance.gameObject);
                 }
-                Destroy(this.gameObject);
+                Destroy(gameObject);
                 break;
             case UiNumber.DESERT_GO:
                 // Starts only if at least one desert level is unlocked; GuanQiaNumber, set by the
@@ -209,7 +206,7 @@ public class DesertUI : BaseUILogic {
             {
                 Destroy(GarageCar.instance.gameObject);
             }
-            Destroy(this.gameObject);
+            Destroy(gameObject);
         }
     }
 }

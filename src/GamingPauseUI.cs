@@ -17,7 +17,7 @@ public class GamingPauseUI : BaseUILogic
     public ClickButton shezhiButton;
     void Start()
     {
-        this.init();
+        init();
     }
     /// <summary>
     /// Finds the four button objects by lowercase name, adds a ClickButton and PauseAnimationPlay
@@ -28,47 +28,45 @@ public class GamingPauseUI : BaseUILogic
         instance = this;
         // The whole hierarchy is activated first because GetComponentsInChildren skips inactive
         // children, so hidden buttons would not be found.
-        this.gameObject.SetActiveRecursively(true);
-        Transform[] childTransformList = GetComponentsInChildren<Transform>();
-        for (int i = 0; i < childTransformList.Length; i++)
+        gameObject.SetActiveRecursively(true);
+        foreach (Transform childTransform in GetComponentsInChildren<Transform>())
         {
-            Transform childTransform = childTransformList[i];
             if (childTransform.name.ToLower().Equals(EXIT_GROUND))
             {
                 childTransform.gameObject.AddComponent<PauseAnimationPlay>();
-                this.exitButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.exitButton.sign = UiNumber.PLAY_GAME_UI_EXIT_GROUND;
-                this.commonButtonSet(this.exitButton);
+                exitButton = childTransform.gameObject.AddComponent<ClickButton>();
+                exitButton.sign = UiNumber.PLAY_GAME_UI_EXIT_GROUND;
+                commonButtonSet(exitButton);
             }
             if (childTransform.name.ToLower().Equals(RESTART_GROUND))
             {
                 childTransform.gameObject.AddComponent<PauseAnimationPlay>();
-                this.restartButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.restartButton.sign = UiNumber.PLAY_GAME_UI_RESTART_GROUND;
-                this.commonButtonSet(this.restartButton);
+                restartButton = childTransform.gameObject.AddComponent<ClickButton>();
+                restartButton.sign = UiNumber.PLAY_GAME_UI_RESTART_GROUND;
+                commonButtonSet(restartButton);
             }
             if (childTransform.name.ToLower().Equals(RESUME_GROUND))
             {
                 childTransform.gameObject.AddComponent<PauseAnimationPlay>();
-                this.resumeButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.resumeButton.sign = UiNumber.PLAY_GAME_UI_RESUME_GROUND;
-                this.commonButtonSet(this.resumeButton);
+                resumeButton = childTransform.gameObject.AddComponent<ClickButton>();
+                resumeButton.sign = UiNumber.PLAY_GAME_UI_RESUME_GROUND;
+                commonButtonSet(resumeButton);
             }
             if (childTransform.name.ToLower().Equals(SHEZHI_GROUND))
             {
                 childTransform.gameObject.AddComponent<PauseAnimationPlay>();
-                this.shezhiButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.shezhiButton.sign = UiNumber.PLAY_GAME_UI_SHEZHI;
-                this.commonButtonSet(this.shezhiButton);
+                shezhiButton = childTransform.gameObject.AddComponent<ClickButton>();
+                shezhiButton.sign = UiNumber.PLAY_GAME_UI_SHEZHI;
+                commonButtonSet(shezhiButton);
             }
         }
         // The menu starts hidden once its buttons are wired up.
-        this.gameObject.SetActiveRecursively(false);
+        gameObject.SetActiveRecursively(false);
     }
     public void commonButtonSet(ClickButton clickButton)
     {
-        this.commonClickButtonDelegateSet(clickButton);
-        this.commonCubeButtonAnimationSet(clickButton);
+        commonClickButtonDelegateSet(clickButton);
+        commonCubeButtonAnimationSet(clickButton);
     }
 
     /// <summary>
@@ -187,8 +185,7 @@ public class GamingPauseUI : BaseUILogic
             case UiNumber.PLAY_GAME_UI_RESTART_GROUND://重新游戏
                 // GetComponentsInChildren also returns this object, so the whole menu is hidden,
                 // not just its children.
-                Transform[] childTransformList7 = GetComponentsInChildren<Transform>();
-                foreach(Transform childTransform in childTransformList7)
+                foreach (Transform childTransform in GetComponentsInChildren<Transform>())
                 {
                     childTransform.gameObject.active = false;
                 }
@@ -199,8 +196,7 @@ public class GamingPauseUI : BaseUILogic
                 Platform.hideFreatureView();
                 break;
             case UiNumber.PLAY_GAME_UI_RESUME_GROUND://继续游戏
-                Transform[] childTransformList8 = GetComponentsInChildren<Transform>();
-                foreach (Transform childTransform in childTransformList8)
+                foreach (Transform childTransform in GetComponentsInChildren<Transform>())
                 {
                     childTransform.gameObject.active = false;
                 }
@@ -222,8 +218,7 @@ public class GamingPauseUI : BaseUILogic
         // Escape behaves like Resume: it hides the menu and unpauses.
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            Transform[] childTransformList8 = GetComponentsInChildren<Transform>();
-            foreach (Transform childTransform in childTransformList8)
+            foreach (Transform childTransform in GetComponentsInChildren<Transform>())
             {
                 childTransform.gameObject.active = false;
             }

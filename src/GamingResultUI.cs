@@ -51,7 +51,7 @@ public class GamingResultUI : BaseUILogic
     }
     void Start()
     {
-        this.init();
+        init();
     }
     /// <summary>
     /// Loads this level's row of result data, picks the grading mode, wires the buttons and text,
@@ -90,75 +90,73 @@ public class GamingResultUI : BaseUILogic
         }
 
         // Activated so inactive children are found, then hidden again at the end.
-        this.gameObject.SetActiveRecursively(true);
-        Transform[] childTransformList = GetComponentsInChildren<Transform>();
-        for (int i = 0; i < childTransformList.Length; i++)
+        gameObject.SetActiveRecursively(true);
+        foreach (Transform childTransform in GetComponentsInChildren<Transform>())
         {
-            Transform childTransform = childTransformList[i];
             if (childTransform.name.ToLower().Equals(EXIT_GROUND))
             {
-                this.exitButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.exitButton.sign = UiNumber.PLAY_GAME_UI_RESULT_EXIT_GROUND;
-                this.commonButtonSet(this.exitButton);
+                exitButton = childTransform.gameObject.AddComponent<ClickButton>();
+                exitButton.sign = UiNumber.PLAY_GAME_UI_RESULT_EXIT_GROUND;
+                commonButtonSet(exitButton);
             }
             if (childTransform.name.ToLower().Equals(RESTART_GROUND))
             {
-                this.restartButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.restartButton.sign = UiNumber.PLAY_GAME_UI_RESULT_RESTART_GROUND;
-                this.commonButtonSet(this.restartButton);
+                restartButton = childTransform.gameObject.AddComponent<ClickButton>();
+                restartButton.sign = UiNumber.PLAY_GAME_UI_RESULT_RESTART_GROUND;
+                commonButtonSet(restartButton);
             }
             if (childTransform.name.ToLower().Equals(NEXT_GROUND))
             {
-                this.nextButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.nextButton.sign = UiNumber.PLAY_GAME_UI_RESULT_NEXT_GROUND;
-                this.commonButtonSet(this.nextButton);
+                nextButton = childTransform.gameObject.AddComponent<ClickButton>();
+                nextButton.sign = UiNumber.PLAY_GAME_UI_RESULT_NEXT_GROUND;
+                commonButtonSet(nextButton);
             }
             if (childTransform.name.ToLower().Equals(GARAGE_GROUND))
             {
-                this.garageButton = childTransform.gameObject.AddComponent<ClickButton>();
-                this.garageButton.sign = UiNumber.PLAY_GAME_UI_RESULT_GARAGES_GROUND;
-                this.commonButtonSet(this.garageButton);
+                garageButton = childTransform.gameObject.AddComponent<ClickButton>();
+                garageButton.sign = UiNumber.PLAY_GAME_UI_RESULT_GARAGES_GROUND;
+                commonButtonSet(garageButton);
             }
             if (childTransform.name.ToLower().Equals(FINALTIME))
             {
-                this.AllTime = childTransform.gameObject.GetComponent<GUIText>();
+                AllTime = childTransform.gameObject.GetComponent<GUIText>();
             }
             if (childTransform.name.ToLower().Equals(FINALCOIN))
             {
-                this.AllCoin = childTransform.gameObject.GetComponent<GUIText>();
+                AllCoin = childTransform.gameObject.GetComponent<GUIText>();
             }
             if (childTransform.name.ToLower().Equals(FINALPAI))
             {
-                this.FinalPai = childTransform.gameObject;
+                FinalPai = childTransform.gameObject;
             }
             if (childTransform.name.ToLower().Equals(CAMERAGROUND))
             {
-                this.PaiFly = childTransform.GetComponent<Camera>();
+                PaiFly = childTransform.GetComponent<Camera>();
             }
             if (childTransform.name.ToLower().Equals(RESULT_WIN))
             {
-                this.WinWord = childTransform.GetComponent<GUIText>();
+                WinWord = childTransform.GetComponent<GUIText>();
             }
             if (childTransform.name.ToLower().Equals(NEXT))
             {
-                this.Next = childTransform;
+                Next = childTransform;
             }
             if (childTransform.name.ToLower().Equals(NEXT_TIME))
             {
-                this.NextTime = childTransform;
-                this.NextTime.gameObject.SetActiveRecursively(false);
+                NextTime = childTransform;
+                NextTime.gameObject.SetActiveRecursively(false);
             }
             if (childTransform.name.ToLower().Equals(NEXT_TIME_WORD))
             {
-                this.NextWord = childTransform.GetComponent<GUIText>();
+                NextWord = childTransform.GetComponent<GUIText>();
             }
             if (childTransform.name.ToLower().Equals(UNLOCKED))
             {
-                this.Unlocked = childTransform.GetComponent<GUIText>();
-                this.Unlocked.enabled = false;
+                Unlocked = childTransform.GetComponent<GUIText>();
+                Unlocked.enabled = false;
             }
         }
-        this.gameObject.SetActiveRecursively(false);
+        gameObject.SetActiveRecursively(false);
     }
 
     /// <summary>
@@ -167,8 +165,8 @@ public class GamingResultUI : BaseUILogic
     /// </summary>
     public void resultCount()
     {
-        this.PaiFly.gameObject.SetActiveRecursively(false);
-        this.NextTime.gameObject.SetActiveRecursively(false);
+        PaiFly.gameObject.SetActiveRecursively(false);
+        NextTime.gameObject.SetActiveRecursively(false);
         float leastTiem = CarData.AllTime;
 
         if (levelType == 0)
@@ -253,7 +251,7 @@ public class GamingResultUI : BaseUILogic
         {
             if (PlayData.GuanQiaNumber == 12)
             {
-                this.Unlocked.enabled = true;
+                Unlocked.enabled = true;
             }
             // LevelAchieve stores the best grade plus 1, with 0 meaning never passed. If this run
             // is no better, it is a replay and pays reduced coins.
@@ -298,40 +296,40 @@ public class GamingResultUI : BaseUILogic
 
                 PlayData.saveLevelLock(Application.loadedLevel, PlayData.LevelLock[Application.loadedLevel - ApplicationLevel.SENCE_BASE]);
             }
-            this.WinWord.text = "win";
-            this.FinalPai.renderer.material.mainTexture = (Texture)Resources.Load(PaiURL[resultLevel]);
-            this.NextWord.text = "Next Grade";
+            WinWord.text = "win";
+            FinalPai.renderer.material.mainTexture = (Texture)Resources.Load(PaiURL[resultLevel]);
+            NextWord.text = "Next Grade";
         }
         else
         {
             if (noHuoWu)
             {
-                this.WinWord.text = "lose";
-                this.NextTime.gameObject.SetActiveRecursively(false);
-                this.NextWord.text = "Require";
+                WinWord.text = "lose";
+                NextTime.gameObject.SetActiveRecursively(false);
+                NextWord.text = "Require";
             }
             else if (noStar)
             {
-                this.WinWord.text = "lose";
-                this.NextTime.gameObject.SetActiveRecursively(false);
-                this.NextWord.text = "Require";
+                WinWord.text = "lose";
+                NextTime.gameObject.SetActiveRecursively(false);
+                NextWord.text = "Require";
             }
             else
             {
-                this.WinWord.text = "out of time";
-                this.NextTime.gameObject.SetActiveRecursively(false);
-                this.NextWord.text = "Require";
+                WinWord.text = "out of time";
+                NextTime.gameObject.SetActiveRecursively(false);
+                NextWord.text = "Require";
             }
             // A lost run shows 0 coins, and no medal camera is shown.
-            this.AllCoin.text = "0";
-            this.PaiFly.gameObject.SetActiveRecursively(false);
+            AllCoin.text = "0";
+            PaiFly.gameObject.SetActiveRecursively(false);
         }
     }
 
     public void commonButtonSet(ClickButton clickButton)
     {
-        this.commonClickButtonDelegateSet(clickButton);
-        this.commonCubeButtonAnimationSet(clickButton);
+        commonClickButtonDelegateSet(clickButton);
+        commonCubeButtonAnimationSet(clickButton);
     }
     /// <summary>
     /// Returns false while canTouch is true. Despite its name, the flag blocks input while results
@@ -525,7 +523,7 @@ public class GamingResultUI : BaseUILogic
                 Application.LoadLevel("Loading"); 
                 break;
         }
-        this.Unlocked.enabled = false;
+        Unlocked.enabled = false;
         Platform.hideFreatureView();
     }
     public override void commonDragButton(BaseButton obj)
@@ -539,8 +537,8 @@ public class GamingResultUI : BaseUILogic
         {
             if(!isWin)
             {
-                this.Next.gameObject.SetActiveRecursively(false);
-                this.PaiFly.gameObject.SetActiveRecursively(false);
+                Next.gameObject.SetActiveRecursively(false);
+                PaiFly.gameObject.SetActiveRecursively(false);
             }
             else
             {
@@ -554,13 +552,12 @@ public class GamingResultUI : BaseUILogic
         // screen including itself.
         if (CarData.CarReset)
         {
-            this.AllTime.text = string.Empty;
-            this.AllCoin.text = string.Empty;
-            this.PaiFly.orthographicSize = 0;
-            this.PaiFly.gameObject.SetActiveRecursively(false);
+            AllTime.text = string.Empty;
+            AllCoin.text = string.Empty;
+            PaiFly.orthographicSize = 0;
+            PaiFly.gameObject.SetActiveRecursively(false);
 
-            Transform[] childTransformList8 = GetComponentsInChildren<Transform>();
-            foreach (Transform childTransform in childTransformList8)
+            foreach (Transform childTransform in GetComponentsInChildren<Transform>())
             {
                 childTransform.gameObject.active = false;
             }
@@ -572,7 +569,7 @@ public class GamingResultUI : BaseUILogic
     /// </summary>
     private void NextTimeShow(int i)
     {
-        this.NextTime.gameObject.SetActiveRecursively(true);
+        NextTime.gameObject.SetActiveRecursively(true);
         int time = int.Parse(resultData[i]);
         int minute = time / 60;
         int second = time % 60;
@@ -599,7 +596,7 @@ public class GamingResultUI : BaseUILogic
                 show = minute + ":" + second + ":00";
             }
         }
-        this.NextTime.GetComponent<GUIText>().text = show;
+        NextTime.GetComponent<GUIText>().text = show;
     }
 
     /// <summary>
@@ -607,7 +604,7 @@ public class GamingResultUI : BaseUILogic
     /// </summary>
     private void TimeShow()
     {
-        this.AllTime.text = CarData.spendTime;
+        AllTime.text = CarData.spendTime;
 
         if (isWin)
         {
@@ -617,17 +614,17 @@ public class GamingResultUI : BaseUILogic
         {
             if (levelType == 0)
             {
-                this.NextTimeShow(1);
+                NextTimeShow(1);
             }
             else if (levelType == 1)
             {
-                this.NextTime.gameObject.SetActiveRecursively(true);
-                this.NextTime.GetComponent<GUIText>().text = "1 GooDs";
+                NextTime.gameObject.SetActiveRecursively(true);
+                NextTime.GetComponent<GUIText>().text = "1 GooDs";
             }
             else
             {
-                this.NextTime.gameObject.SetActiveRecursively(true);
-                this.NextTime.GetComponent<GUIText>().text = "1 STAR";
+                NextTime.gameObject.SetActiveRecursively(true);
+                NextTime.GetComponent<GUIText>().text = "1 STAR";
             }
         }
     }
@@ -676,20 +673,20 @@ public class GamingResultUI : BaseUILogic
         {
             if (levelType == 0)
             {
-                this.NextTimeShow((resultLevel + 1) * 2 + 1);
+                NextTimeShow((resultLevel + 1) * 2 + 1);
             }
             else if (levelType == 1)
             {
-                this.NextTime.gameObject.SetActiveRecursively(true);
-                this.NextTime.GetComponent<GUIText>().text = (resultLevel + 2).ToString() + " GooDs";
+                NextTime.gameObject.SetActiveRecursively(true);
+                NextTime.GetComponent<GUIText>().text = (resultLevel + 2).ToString() + " GooDs";
             }
             else
             {
-                this.NextTime.gameObject.SetActiveRecursively(true);
-                this.NextTime.GetComponent<GUIText>().text = (resultLevel + 2).ToString() + " STARS";
+                NextTime.gameObject.SetActiveRecursively(true);
+                NextTime.GetComponent<GUIText>().text = (resultLevel + 2).ToString() + " STARS";
             }
         }
-        this.AllCoin.text = coinsEarned.ToString();
+        AllCoin.text = coinsEarned.ToString();
         PlayData.saveCoin();
         // Invoke calls by name, so ANIMATION_PAI must stay equal to the PaiFlyIn method name.
         Invoke(ANIMATION_PAI, 0.3f);
@@ -701,9 +698,9 @@ public class GamingResultUI : BaseUILogic
     /// </summary>
     private void PaiFlyIn()
     {
-        this.PaiFly.gameObject.SetActiveRecursively(true);
-        this.PaiFly.orthographicSize = 1.7f;
-        this.FinalPai.layer = 9;
+        PaiFly.gameObject.SetActiveRecursively(true);
+        PaiFly.orthographicSize = 1.7f;
+        FinalPai.layer = 9;
         canTouch = false;
         // Global 1-based level number. For example, area 1, level 1 gives 17.
         int levelNumber = (Application.loadedLevel - ApplicationLevel.SENCE_BASE) * 16 + PlayData.GuanQiaNumber;
@@ -728,7 +725,7 @@ public class GamingResultUI : BaseUILogic
                 PlayData.saveGraduation();
                 GameObject tishi = (GameObject)Instantiate(UIshowCT.instance.DailyRewardTwo);
                 PlayData.RewardName = PlayData.GRADUATION;
-                Destroy(this.gameObject);
+                Destroy(gameObject);
             }
         }
         else if (levelNumber == 17)
@@ -739,7 +736,7 @@ public class GamingResultUI : BaseUILogic
                 PlayData.saveWinterfall();
                 GameObject tishi = (GameObject)Instantiate(UIshowCT.instance.DailyRewardTwo);
                 PlayData.RewardName = PlayData.WINTERFALL;
-                Destroy(this.gameObject);
+                Destroy(gameObject);
             }
         }
         else if (levelNumber == 33)
@@ -750,7 +747,7 @@ public class GamingResultUI : BaseUILogic
                 PlayData.savePeace();
                 GameObject tishi = (GameObject)Instantiate(UIshowCT.instance.DailyRewardTwo);
                 PlayData.RewardName = PlayData.PEACE;
-                Destroy(this.gameObject);
+                Destroy(gameObject);
             }
         }
         // This check is not part of the chain above, so on levels 5, 17 or 33 a second popup can
@@ -763,7 +760,7 @@ public class GamingResultUI : BaseUILogic
                 PlayData.saveChallenger();
                 GameObject tishi = (GameObject)Instantiate(UIshowCT.instance.DailyRewardTwo);
                 PlayData.RewardName = PlayData.CHALLENGER;
-                Destroy(this.gameObject);
+                Destroy(gameObject);
             }
         }
     }
@@ -771,7 +768,7 @@ public class GamingResultUI : BaseUILogic
     private void showRate()
     {
         // The medal leaves layer 9 so it is not drawn over the rating UI.
-        this.FinalPai.layer = 0;
+        FinalPai.layer = 0;
         PlayData.saveRate();
         GameObject tishi = (GameObject)Instantiate(UIshowCT.instance.RateUI);
     }

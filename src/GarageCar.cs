@@ -24,8 +24,8 @@ public class GarageCar : BaseUILogic
         instance = this;
         // Activate the whole hierarchy first so GetComponentsInChildren below also finds children
         // that were inactive.
-        this.gameObject.SetActiveRecursively(true);
-        foreach (Transform child in this.GetComponentsInChildren<Transform>())
+        gameObject.SetActiveRecursively(true);
+        foreach (Transform child in GetComponentsInChildren<Transform>())
         {
             // Child names are compared lowercased, so the scene object may use any letter case for
             // "upgradeground".
@@ -88,26 +88,26 @@ public class GarageCar : BaseUILogic
                 GameObject CarUpgradeUI = GameObject.Instantiate(UIshowCT.instance.CarUpgradeUI) as GameObject;
 
                 // 把它在现实出现时把其他UI界面销毁，再设置其他UI界面不会显示
-                if ((Object)DesertUI.instance != null)
+                if (DesertUI.instance != null)
                 {
                    Destroy( DesertUI.instance.gameObject);
                 }
-                if ((Object)PolarUI.instance != null)
+                if (PolarUI.instance != null)
                 {
                     Destroy(PolarUI.instance.gameObject);
                 }
-                if ((Object)BattleUI.instance != null)
+                if (BattleUI.instance != null)
                 {
                    Destroy( BattleUI.instance.gameObject);
                 }
-                if ((Object)GrassUI.instance != null)
+                if (GrassUI.instance != null)
                 {
                     Destroy(GrassUI.instance.gameObject);
                 }
      
                  // This garage car object is destroyed last, after the level screens, and the
                  // upgrade screen takes over.
-                 Destroy(this.gameObject);
+                 Destroy(gameObject);
                 
                 break;
         }

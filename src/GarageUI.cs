@@ -61,7 +61,7 @@ public class GarageUI : BaseUILogic
 
         // Activate the whole hierarchy first so every named child below can be found and hooked
         // up.
-        this.gameObject.SetActiveRecursively(true);
+        gameObject.SetActiveRecursively(true);
         SenceShowCamera.instance.canMove = false;
         SenceShowCamera.instance.inXuanGuan = true;
         
@@ -77,7 +77,7 @@ public class GarageUI : BaseUILogic
 
         // Each child is matched by its lowercased name, so a renamed scene object leaves its field
         // null and later use fails.
-        foreach (Transform child in this.GetComponentsInChildren<Transform>())
+        foreach (Transform child in GetComponentsInChildren<Transform>())
         {
             if (child.name.ToLower().Equals(COIN_GROUND))
             {
@@ -441,7 +441,7 @@ public class GarageUI : BaseUILogic
                 if (SenceShowCamera.instance.zhutiGarage)
                 {
                     GameObject menuUI = GameObject.Instantiate(UIshowCT.instance.ZhuTiUI) as GameObject;
-                    Destroy(this.gameObject);
+                    Destroy(gameObject);
                 }
                 else if (SenceShowCamera.instance.guanqiaGarage)
                 {
@@ -467,12 +467,12 @@ public class GarageUI : BaseUILogic
                         // screen.
                         GameObject desertUI = GameObject.Instantiate(UIshowCT.instance.DesertUI) as GameObject;
                     }
-                    Destroy(this.gameObject);
+                    Destroy(gameObject);
                 }
                 else
                 {
                     GameObject menuUI = GameObject.Instantiate(UIshowCT.instance.ZhuTiUI) as GameObject;
-                    Destroy(this.gameObject);
+                    Destroy(gameObject);
                 }
                 // Saved after the swap so the stored car number is the chosen car, not the last
                 // one viewed.
@@ -594,7 +594,7 @@ public class GarageUI : BaseUILogic
                         TCStoreUI.instance.TCupgrade.gameObject.SetActiveRecursively(false);
                         TCStoreUI.instance.TCupdir.gameObject.SetActiveRecursively(true);
                     }
-                    Destroy(this.gameObject);
+                    Destroy(gameObject);
                 }
                 break;
 
@@ -648,7 +648,7 @@ public class GarageUI : BaseUILogic
                 if (SenceShowCamera.instance.zhutiGarage)
                 {
                     GameObject menuUI = GameObject.Instantiate(UIshowCT.instance.ZhuTiUI) as GameObject;
-                    Destroy(this.gameObject);
+                    Destroy(gameObject);
                 }
                 else if (SenceShowCamera.instance.guanqiaGarage)
                 {
@@ -672,12 +672,12 @@ public class GarageUI : BaseUILogic
                     {
                         GameObject desertUI = GameObject.Instantiate(UIshowCT.instance.DesertUI) as GameObject;
                     }
-                    Destroy(this.gameObject);
+                    Destroy(gameObject);
                 }
                 else
                 {
                     GameObject menuUI = GameObject.Instantiate(UIshowCT.instance.ZhuTiUI) as GameObject;
-                    Destroy(this.gameObject);
+                    Destroy(gameObject);
                 }
                 PlayData.saveCarNumber();
                 break;
@@ -808,7 +808,7 @@ public class GarageUI : BaseUILogic
             if (SenceShowCamera.instance.zhutiGarage)
             {
                 GameObject menuUI = GameObject.Instantiate(UIshowCT.instance.ZhuTiUI) as GameObject;
-                Destroy(this.gameObject);
+                Destroy(gameObject);
             }
             else if (SenceShowCamera.instance.guanqiaGarage)
             {
@@ -832,12 +832,12 @@ public class GarageUI : BaseUILogic
                 {
                     GameObject desertUI = GameObject.Instantiate(UIshowCT.instance.DesertUI) as GameObject;
                 }
-                Destroy(this.gameObject);
+                Destroy(gameObject);
             }
             else
             {
                 GameObject menuUI = GameObject.Instantiate(UIshowCT.instance.ZhuTiUI) as GameObject;
-                Destroy(this.gameObject);
+                Destroy(gameObject);
             }
             PlayData.saveCarNumber();
         }

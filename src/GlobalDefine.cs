@@ -31,7 +31,6 @@ public class GlobalDefine
         // Scale is measured against an 800x480 layout; a 1600x960 screen gives (2, 2).
         screenScale.x = Screen.width / 800f;
         screenScale.y = Screen.height / 480f;
-        return;
     }
 
     public static void property()

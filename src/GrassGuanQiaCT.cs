@@ -61,7 +61,6 @@ public class GrassGuanQiaCT : BaseUILogic {
 			if (child.name.ToLower().Equals( GRADE_GROUND)) 
 			{
 				Grade = child.GetComponent<GUITexture>();
-				Grade = child.GetComponent<GUITexture>();
 				// The medal index is the name minus 1; value 3 skips the rest of this card's
 				// children, so the frame is not set up for it and keeps its scene state.
 				if(PlayData.LevelAchieve[3,int.Parse(transform.name)-1] ==1)

@@ -16,22 +16,22 @@ public class LoseUI : BaseUILogic
 
     void Start()
     {
-        this.init();
+        init();
     }
 
     public override void findTransform()
     {
         instance = this;
-        this.gameObject.SetActiveRecursively(true);
+        gameObject.SetActiveRecursively(true);
         foreach (Transform childTransform in GetComponentsInChildren<Transform>())
         {
             string childName = childTransform.name.ToLower();
-            if (childName.Equals(SALE_GROUND)) this.addButton(childTransform, UiNumber.LOSE_SALE);
-            if (childName.Equals(MONEY_GROUND)) this.addButton(childTransform, UiNumber.LOSE_MONEY);
-            if (childName.Equals(EXIT_GROUND)) this.addButton(childTransform, UiNumber.LOSE_EXIT);
-            if (childName.Equals(MAP_GROUND)) this.addButton(childTransform, UiNumber.LOSE_MAP);
-            if (childName.Equals(GARAGE_GROUND)) this.addButton(childTransform, UiNumber.LOSE_GARAGE);
-            if (childName.Equals(RESTART_GROUND)) this.addButton(childTransform, UiNumber.LOSE_RESTART);
+            if (childName.Equals(SALE_GROUND)) addButton(childTransform, UiNumber.LOSE_SALE);
+            if (childName.Equals(MONEY_GROUND)) addButton(childTransform, UiNumber.LOSE_MONEY);
+            if (childName.Equals(EXIT_GROUND)) addButton(childTransform, UiNumber.LOSE_EXIT);
+            if (childName.Equals(MAP_GROUND)) addButton(childTransform, UiNumber.LOSE_MAP);
+            if (childName.Equals(GARAGE_GROUND)) addButton(childTransform, UiNumber.LOSE_GARAGE);
+            if (childName.Equals(RESTART_GROUND)) addButton(childTransform, UiNumber.LOSE_RESTART);
         }
     }
 
@@ -39,8 +39,8 @@ public class LoseUI : BaseUILogic
     {
         ClickButton clickButton = childTransform.gameObject.AddComponent<ClickButton>();
         clickButton.sign = sign;
-        this.commonClickButtonDelegateSet(clickButton);
-        this.commonCubeButtonAnimationSet(clickButton);
+        commonClickButtonDelegateSet(clickButton);
+        commonCubeButtonAnimationSet(clickButton);
     }
 
     public override bool commonTouchButton(BaseButton obj)
@@ -71,11 +71,11 @@ public class LoseUI : BaseUILogic
                 Destroy(gameObject);
                 break;
             case UiNumber.LOSE_EXIT:
-                this.backToMenu();
+                backToMenu();
                 break;
             case UiNumber.LOSE_GARAGE:
                 PlayData.GameUI = UIshowCT.instance.GarageUI;
-                this.backToMenu();
+                backToMenu();
                 break;
             case UiNumber.LOSE_SALE:
                 // As the home screen's sale button: after the first purchase the garage opens on
@@ -92,7 +92,7 @@ public class LoseUI : BaseUILogic
                     }
                 }
                 PlayData.GameUI = UIshowCT.instance.GarageUI;
-                this.backToMenu();
+                backToMenu();
                 break;
             case UiNumber.LOSE_MONEY:
                 // The cash store opens this screen again when it closes while the car is wrecked.

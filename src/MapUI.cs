@@ -11,16 +11,16 @@ public class MapUI : BaseUILogic
 
     void Start()
     {
-        this.init();
+        init();
     }
 
     public override void findTransform()
     {
-        this.gameObject.SetActiveRecursively(true);
+        gameObject.SetActiveRecursively(true);
         foreach (Transform childTransform in GetComponentsInChildren<Transform>())
         {
-            if (childTransform.name.ToLower().Equals(GET_GROUND)) this.addButton(childTransform, UiNumber.MAP_GET);
-            if (childTransform.name.ToLower().Equals(NO_GROUND)) this.addButton(childTransform, UiNumber.MAP_NO);
+            if (childTransform.name.ToLower().Equals(GET_GROUND)) addButton(childTransform, UiNumber.MAP_GET);
+            if (childTransform.name.ToLower().Equals(NO_GROUND)) addButton(childTransform, UiNumber.MAP_NO);
         }
     }
 
@@ -29,8 +29,8 @@ public class MapUI : BaseUILogic
         childTransform.gameObject.AddComponent<PauseAnimationPlay>();
         ClickButton clickButton = childTransform.gameObject.AddComponent<ClickButton>();
         clickButton.sign = sign;
-        this.commonClickButtonDelegateSet(clickButton);
-        this.commonCubeButtonAnimationSet(clickButton);
+        commonClickButtonDelegateSet(clickButton);
+        commonCubeButtonAnimationSet(clickButton);
     }
 
     public override bool commonTouchButton(BaseButton obj)

@@ -10,20 +10,20 @@ public class MapViewUI : BaseUILogic
 
     void Start()
     {
-        this.init();
+        init();
     }
 
     public override void findTransform()
     {
-        this.gameObject.SetActiveRecursively(true);
+        gameObject.SetActiveRecursively(true);
         foreach (Transform childTransform in GetComponentsInChildren<Transform>())
         {
             if (childTransform.name.ToLower().Equals(RETURN_GROUND))
             {
                 ClickButton returnButton = childTransform.gameObject.AddComponent<ClickButton>();
                 returnButton.sign = UiNumber.MAP_VIEW_RETURN;
-                this.commonClickButtonDelegateSet(returnButton);
-                this.commonCubeButtonAnimationSet(returnButton);
+                commonClickButtonDelegateSet(returnButton);
+                commonCubeButtonAnimationSet(returnButton);
             }
         }
     }

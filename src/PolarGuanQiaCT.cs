@@ -42,10 +42,10 @@ public class PolarGuanQiaCT : BaseUILogic {
         {
             if(t.name.ToLower().Equals(ZHUTI_GROUND))
             {
-                guanqiaButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
+                guanqiaButton = t.gameObject.AddComponent<ClickButton>();
                 // Level n gets sign n + 99, so level 1 is 100 and level 16 is 115. That is the
                 // range commonTouchButton maps back to a level.
-                guanqiaButton.sign = int.Parse(transform.name) + 99; ;
+                guanqiaButton.sign = int.Parse(transform.name) + 99;
                 commonButtonSet(guanqiaButton);
                 Zhuti = t.GetComponent<GUITexture>();
             }
@@ -61,7 +61,6 @@ public class PolarGuanQiaCT : BaseUILogic {
             }
             if(t.name.ToLower().Equals(GRADE_GROUND))
             {
-                Grade = t.GetComponent<GUITexture>();
                 Grade = t.GetComponent<GUITexture>();
                 // The medal comes from LevelAchieve[1, n - 1]: 1 shows copper and 2 shows silver.
                 // 3 keeps the texture already assigned, and any other value hides the medal.
@@ -155,7 +154,7 @@ public class PolarGuanQiaCT : BaseUILogic {
         // A locked tile shows no frame and leaves GuanQiaNumber and its frame unchanged.
         if (Lock.enabled == false)
         {
-            (obj.transform.parent.GetComponent<PolarGuanQiaCT>().Kuang as GUITexture).enabled = true;
+            obj.transform.parent.GetComponent<PolarGuanQiaCT>().Kuang.enabled = true;
             PlayData.GuanQiaNumber = tempNumber;
             Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
         }

@@ -38,19 +38,19 @@ public class PolarUI : BaseUILogic {
         {
              if(t.name.ToLower().Equals(RETURN_GROUND))
              {
-                 returnButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
+                 returnButton = t.gameObject.AddComponent<ClickButton>();
                  returnButton.sign = UiNumber.POLAR_RETURN;
                  commonButtonSet(returnButton);
              }
              if(t.name.ToLower().Equals(GARAGE_GROUND))
              {
-                 garageButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
+                 garageButton = t.gameObject.AddComponent<ClickButton>();
                  garageButton.sign = UiNumber.POLAR_GARAGE;
                  commonButtonSet(garageButton);
              }
              if(t.name.ToLower().Equals(GO_GROUND))
              {
-                 goButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
+                 goButton = t.gameObject.AddComponent<ClickButton>();
                  goButton.sign = UiNumber.POLAR_GO;
                  commonButtonSet(goButton);
              }

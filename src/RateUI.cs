@@ -30,13 +30,13 @@ public class RateUI : BaseUILogic {
         {
             if(t.name.ToLower().Equals(YES_GROUND))
             {
-                yesButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
+                yesButton = t.gameObject.AddComponent<ClickButton>();
                 yesButton.sign = UiNumber.RATE_YES;
                 commonButtonSet(yesButton);
             }
             if(t.name.ToLower().Equals(NO_GROUND))
             {
-                noButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
+                noButton = t.gameObject.AddComponent<ClickButton>();
                 noButton.sign = UiNumber.RATE_NO;
                 commonButtonSet(noButton);
             }

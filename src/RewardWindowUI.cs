@@ -51,14 +51,14 @@ public class RewardWindowUI : BaseUILogic {
         {
             if(t.name.ToLower().Equals(OK_GROUND))
             {
-                okButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
+                okButton = t.gameObject.AddComponent<ClickButton>();
                 okButton.sign = UiNumber.REWARD_OK;
                 commonButtonSet(okButton);
 
             }
             if(t.name.ToLower().Equals(AGAIN_GROUND))
             {
-                againButton = t.gameObject.AddComponent<ClickButton>() as ClickButton;
+                againButton = t.gameObject.AddComponent<ClickButton>();
                 againButton.sign = UiNumber.REWARD_AGAIN;
                 commonButtonSet(againButton);
             }

@@ -180,7 +180,7 @@ public class StoreCoinUI : BaseUILogic
 			{
 				// The reverse of the locks set in findTransform. Update repeats this for Escape,
 				// so the two must stay in step.
-				GarageUI.instance.canTouch = false;;
+				GarageUI.instance.canTouch = false;
 			}
 			if (CarUpgradeUI.instance)
 			{

@@ -74,7 +74,7 @@ public class TestCamera : MonoBehaviour
     void LateUpdate()
     {
 		// 0 at rest and 1 at top speed.
-		mRatio = (float)mCarController.CarSpeed / (float)mCarController.mMaxVelocity;
+		mRatio = mCarController.CarSpeed / mCarController.mMaxVelocity;
 		
 		currentRotationAngle = transform.eulerAngles.y;
 	

@@ -92,7 +92,7 @@ public class WheelController : MonoBehaviour {
                 // and gravity 9.81 that is up to about 7848 N. It repeats every frame until
                 // setLunForce runs 0.1 s later.
                 myRigidbody.AddForce(UnityEngine.Random.insideUnitSphere * myRigidbody.mass * Mathf.Abs(Physics.gravity.y) * 80);
-                base.Invoke("setLunForce", 0.1f);
+                Invoke("setLunForce", 0.1f);
             }
         }
         if (CarData.isLiuSha) {

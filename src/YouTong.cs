@@ -20,7 +20,7 @@ public class YouTong : MonoBehaviour {
 		if (CarData.CarReset) { //初始化
 			transform.position = oldPosition;
 			transform.eulerAngles = oldEulerAugles;
-			this.rigidbody.isKinematic = true;
+			rigidbody.isKinematic = true;
 		}
 	
 	}
@@ -30,7 +30,7 @@ public class YouTong : MonoBehaviour {
 		// barrel fall.
 		if (collision.rigidbody != null && (collision.rigidbody.name.ToLower().Equals (CarData.CarName) || collision.rigidbody.name.ToLower().Equals (CarData.CarName2))) {  //碰到了Car的车
 
-						this.rigidbody.isKinematic = false;  //砖块设置为物理模式
+						rigidbody.isKinematic = false;  //砖块设置为物理模式
 				}
 	}
 }

@@ -8,12 +8,12 @@ public class ZhaDan : MonoBehaviour {
 	private MeshRenderer ZhaDanMesh;
 	
 	void Start () {
-		ZhaDanMesh=this.gameObject.GetComponent<MeshRenderer>();
+		ZhaDanMesh=gameObject.GetComponent<MeshRenderer>();
 		
 		
 		// The collider is added at runtime as a trigger, so the car drives through and only raises
 		// OnTriggerEnter.
-		ZhaDanCollider = this.gameObject.AddComponent<MeshCollider> ();
+		ZhaDanCollider = gameObject.AddComponent<MeshCollider> ();
 		ZhaDanCollider.isTrigger = true;
 	}
 	

@@ -281,7 +281,7 @@ public class ZhuTiUI : BaseUILogic
                     // Entering a world happens on release, not tap; the new level menu is created
                     // before this one is destroyed.
                     GameObject desertUI = Instantiate(UIshowCT.instance.DesertUI) as GameObject;
-                    GameObject.Destroy(this.gameObject);
+                    GameObject.Destroy(gameObject);
                 }
                 break;
             case UiNumber.ZHUTI_BATTLE:
@@ -295,7 +295,7 @@ public class ZhuTiUI : BaseUILogic
                 {
                     Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                     GameObject battleUI = Instantiate(UIshowCT.instance.BattleUI) as GameObject;
-                    GameObject.Destroy(this.gameObject);
+                    GameObject.Destroy(gameObject);
                 }
                 break;
 
@@ -308,7 +308,7 @@ public class ZhuTiUI : BaseUILogic
                 {
                     Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                     GameObject polarUI = Instantiate(UIshowCT.instance.PolarUI) as GameObject;
-                    GameObject.Destroy(this.gameObject);
+                    GameObject.Destroy(gameObject);
                 }
                 break;
             case UiNumber.ZHUTI_GRASS:
@@ -320,7 +320,7 @@ public class ZhuTiUI : BaseUILogic
                 {
                     Audio.instance.playSound(Audio.STATE_AUDIO_NAME.BUTTON_BGM);
                     GameObject grassUI = Instantiate(UIshowCT.instance.GrassUI) as GameObject;
-                    GameObject.Destroy(this.gameObject);
+                    GameObject.Destroy(gameObject);
                 }
                 break;
 
@@ -336,7 +336,7 @@ public class ZhuTiUI : BaseUILogic
         {
             case UiNumber.ZHUTI_RETURN:
                 GameObject ShouYeUI = Instantiate(UIshowCT.instance.ShouYeUI) as GameObject;
-                GameObject.Destroy(this.gameObject);
+                GameObject.Destroy(gameObject);
                 break;
             case UiNumber.ZHUTI_GARAGE:
                 GameObject GarageUI = Instantiate(UIshowCT.instance.GarageUI) as GameObject;
@@ -344,7 +344,7 @@ public class ZhuTiUI : BaseUILogic
                 // rather than from a level menu.
                 SenceShowCamera.instance.zhutiGarage = true;
                 SenceShowCamera.instance.guanqiaGarage = false;
-                GameObject.Destroy(this.gameObject);
+                GameObject.Destroy(gameObject);
                 break;
             case UiNumber.ZHUTI_DESERT:
                 break;
@@ -369,7 +369,7 @@ public class ZhuTiUI : BaseUILogic
         if(Input.GetKeyUp(KeyCode.Escape))
         {
             GameObject ShouYeUI = Instantiate(UIshowCT.instance.ShouYeUI) as GameObject;
-            GameObject.Destroy(this.gameObject);
+            GameObject.Destroy(gameObject);
         }
     }
 }

@@ -26,12 +26,12 @@ public class mubanDisplay : MonoBehaviour {
 		startPosition = transform.position;
 		startEulerAugles = transform.eulerAngles;
 		
-		myBoxCollider=this.gameObject.GetComponent<BoxCollider>();
-		myMeshCollider = this.gameObject.GetComponent<MeshCollider> ();
-		myMeshRenderer=this.gameObject.GetComponent<MeshRenderer>();
+		myBoxCollider=gameObject.GetComponent<BoxCollider>();
+		myMeshCollider = gameObject.GetComponent<MeshCollider> ();
+		myMeshRenderer=gameObject.GetComponent<MeshRenderer>();
 		// Added only when none exists, so Update always has a mesh collider to turn back on.
 		if (myMeshCollider == null) {
-			myMeshCollider=this.gameObject.AddComponent<MeshCollider>();
+			myMeshCollider=gameObject.AddComponent<MeshCollider>();
 		}
 		
 	}
@@ -40,7 +40,7 @@ public class mubanDisplay : MonoBehaviour {
 	void Update () {
 		if(CarData.CarReset){  //汽车初始化了
 			isAddForce = false;  //木板初始化
-			this.gameObject.rigidbody.isKinematic=true;   //木板一开始是不受力的
+			gameObject.rigidbody.isKinematic=true;   //木板一开始是不受力的
 			transform.position=startPosition; 
 			transform.eulerAngles=startEulerAugles;
 			
@@ -60,7 +60,7 @@ public class mubanDisplay : MonoBehaviour {
 			myMeshCollider.enabled=false;
 			// Pushes along -right with five times the plank's weight. For example, mass 2 and
 			// gravity -9.81 give 98.1 N.
-			this.gameObject.rigidbody.AddForce((transform.right).normalized*rigidbody.mass*Mathf.Abs (Physics.gravity.y)*-5f,ForceMode.Force);  //给施加的力向量必须是归一化之后的力
+			gameObject.rigidbody.AddForce((transform.right).normalized*rigidbody.mass*Mathf.Abs (Physics.gravity.y)*-5f,ForceMode.Force);  //给施加的力向量必须是归一化之后的力
 			
 		}
 	}
@@ -71,21 +71,21 @@ public class mubanDisplay : MonoBehaviour {
 			if(collision.rigidbody.name.ToLower().Equals (CarData.CarName) || collision.rigidbody.name.ToLower().Equals (CarData.CarName2)){
 				// The plank starts falling 0.5 s after the hit and is hidden and frozen 0.5 s
 				// after that.
-				this.Invoke("mubanDestroy",0.5f);
-				this.Invoke("StopAddForce",1f);
+				Invoke("mubanDestroy",0.5f);
+				Invoke("StopAddForce",1f);
 			}
 		}
 		
 	}
 	
 	void mubanDestroy(){ 
-		this.gameObject.rigidbody.isKinematic=false;   //木板设置为受力物理模式
+		gameObject.rigidbody.isKinematic=false;   //木板设置为受力物理模式
 		isAddForce=true;  //木板开始加力
 	}
 	
 	void StopAddForce(){
 		myMeshRenderer.enabled=false;   //木板刚体最后关闭
-		this.gameObject.rigidbody.isKinematic=true;  
+		gameObject.rigidbody.isKinematic=true;  
 		isAddForce=false;  //模板停止加力
 	}
 	

@@ -27,13 +27,13 @@ public class tantiaoban : MonoBehaviour {
 	{
 		// The board type comes from this object's lowercase name and is flagged on every contact,
 		// even when the car is not involved.
-		if(this.name.ToLower().Equals(SUPERTANBAN)){  //如果碰撞到的是超级弹跳版
+		if(name.ToLower().Equals(SUPERTANBAN)){  //如果碰撞到的是超级弹跳版
 			CarData.isSuperTanBan=true; 
 		}
-		if(this.name.ToLower().Equals(MINITANBAN)){  //如果碰撞到的是迷你弹跳版
+		if(name.ToLower().Equals(MINITANBAN)){  //如果碰撞到的是迷你弹跳版
 			CarData.isMiniTanBan=true; 
 		}
-		if(this.name.ToLower().Equals(ZHAN4TANBAN)){  //如果碰撞到的是兰博基尼
+		if(name.ToLower().Equals(ZHAN4TANBAN)){  //如果碰撞到的是兰博基尼
 			CarData.isZhan4TanBan=true; 
 		}
 		
@@ -46,13 +46,13 @@ public class tantiaoban : MonoBehaviour {
 				
 			
 				// isTanTiaoBan turns true 0.1 s later and every flag clears 0.1 s after that.
-				this.Invoke("startTanBan",0.1f);
+				Invoke("startTanBan",0.1f);
 				
 				
 				
 				
 				CarData.TanBanDir = collision.contacts [0].normal;  //弹跳的方向
-				if (this.name.ToLower().Equals (ZHAN4TANBAN)) {  //兰博基尼弹跳版
+				if (name.ToLower().Equals (ZHAN4TANBAN)) {  //兰博基尼弹跳版
 					// tantiaoban_4 ignores the contact normal and always launches up and slightly
 					// toward -x.
 					CarData.TanBanDir = new Vector3(-0.3f,1f,0f);
@@ -63,7 +63,7 @@ public class tantiaoban : MonoBehaviour {
 					CarData.TanBanDir.x*=-1;
 					CarData.TanBanDir.y*=-1;
 				}
-				this.animation.Play (this.name);  //弹跳版的动画
+				animation.Play (name);  //弹跳版的动画
 				
 				// Set only here, never in OnCollisionStay.
 				CarData.isFirstTanBan=true;  //第一次弹跳
@@ -77,15 +77,15 @@ public class tantiaoban : MonoBehaviour {
 	void OnCollisionStay(Collision collision)
 	{
 		
-		if(this.name.ToLower().Equals(SUPERTANBAN)){  //如果碰撞到的是超级弹跳版
+		if(name.ToLower().Equals(SUPERTANBAN)){  //如果碰撞到的是超级弹跳版
 			CarData.isSuperTanBan=true; 
 		}
 		
-		if(this.name.ToLower().Equals(MINITANBAN)){  //如果碰撞到的是迷你弹跳版
+		if(name.ToLower().Equals(MINITANBAN)){  //如果碰撞到的是迷你弹跳版
 			CarData.isMiniTanBan=true; 
 		}
 		
-		if(this.name.ToLower().Equals(ZHAN4TANBAN)){  //如果碰撞到的是兰博基尼
+		if(name.ToLower().Equals(ZHAN4TANBAN)){  //如果碰撞到的是兰博基尼
 			CarData.isZhan4TanBan=true; 
 		}
 		
@@ -97,7 +97,7 @@ public class tantiaoban : MonoBehaviour {
 				
 				// This schedules a new Invoke on every stay frame, so the flags keep being
 				// re-armed while the car stays on the board.
-				this.Invoke("startTanBan",0.1f);
+				Invoke("startTanBan",0.1f);
 				
 				
 				
@@ -105,7 +105,7 @@ public class tantiaoban : MonoBehaviour {
 				CarData.TanBanDir = collision.contacts [0].normal;  //弹跳的方向
 				
 				
-				if (this.name.ToLower().Equals (ZHAN4TANBAN)) {  //兰博基尼弹跳版
+				if (name.ToLower().Equals (ZHAN4TANBAN)) {  //兰博基尼弹跳版
 					CarData.TanBanDir = new Vector3(-0.3f,1f,0f);
 				}
 				
@@ -119,7 +119,7 @@ public class tantiaoban : MonoBehaviour {
 				print(CarData.TanBanDir);
 				
 				//碰到以后开始弹跳
-				this.animation.Play (this.name);  //弹跳版的动画
+				animation.Play (name);  //弹跳版的动画
 				
 			}
 		}
@@ -133,7 +133,7 @@ public class tantiaoban : MonoBehaviour {
 	void startTanBan(){
 		CarData.isTanTiaoBan = true;
 		
-		this.Invoke("endTanBan",0.1f);
+		Invoke("endTanBan",0.1f);
 	}
 	
 	
